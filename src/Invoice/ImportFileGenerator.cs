@@ -1,0 +1,302 @@
+using Converter.FrameworkProgram.ImportStructure;
+
+namespace Converter.Invoice
+{
+    public class ImportFileGenerator
+    {
+        InvoiceImportParameter importParameter;
+        decimal analyticsNumber;
+
+        public ImportFileGenerator(InvoiceImportParameter importParameter)
+        {
+            this.importParameter = importParameter;
+        }
+
+        #region MIF6
+        /// <summary>
+        /// Rebuilds every generated list from scratch for the current import table. Each row that
+        /// is not excluded gets a customer record, an open item, journal headers and journal
+        /// entries.
+        /// </summary>
+        public void FeladasiFajlokTartalmanakGeneralasa()
+        {
+            // The lists are cleared first so that running this again does not post rows twice.
+            importParameter.GeneraltFeladas.UritListak();
+            // The analytics number starts from the parameter and goes up by one for each imported
+            // row. The parameter itself is never written back, so every run starts again from the
+            // same value.
+            analyticsNumber = importParameter.AnalyticsNumber;
+
+            foreach (System.Data.DataRow row in importParameter.ImportDataTable.Rows)
+            {
+                // IsNotImportColumnName marks a row the user excluded. Excluded rows use no
+                // analytics number.
+                InvoiceImportDataTableRow konyvelendoSor = new InvoiceImportDataTableRow(row);
+                if (!konyvelendoSor.IsNotImportColumnName)
+                {
+                    GenerateFelvevoDbfContent(konyvelendoSor);
+                    GenerateFelkiszDbfContent(konyvelendoSor);
+                    GenerateFelnfDbfContent(konyvelendoSor);
+                    GenerateFelntDbfContent(konyvelendoSor);
+                    // The increment comes after all four generators have run, so the open item and
+                    // journal headers of one row share the same number. For example, a start of
+                    // 1000 gives 1000, 1001 and so on.
+                    analyticsNumber++;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds at most one customer record per Vsz. A later row with the same Vsz replaces the
+        /// earlier record, so the last row's customer data is the one kept.
+        /// </summary>
+        private void GenerateFelvevoDbfContent(InvoiceImportDataTableRow konyvelendoSor)
+        {
+            // Rows carrying the shared internet-customer code get no customer record of their own
+            // when automatic filling is on.
+            if (importParameter.IsFillAutomaticalWithInternetCustomerCode && Program.globalSettings.CodesForInternetCustomers == konyvelendoSor.CustomerCode)
+            {
+                return;
+            }
+
+            // An accounting software type not listed here produces no customer record and throws
+            // no error.
+            if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
+            {
+                var tempFelvevo = new Felvevo(konyvelendoSor);
+                importParameter.GeneraltFeladas.FelvevoLista.RemoveAll(x => x.Vsz == tempFelvevo.Vsz);
+                importParameter.GeneraltFeladas.FelvevoLista.Add(tempFelvevo);
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
+            {
+                var tempFelvevo = new WFelvevo(konyvelendoSor);
+                importParameter.GeneraltFeladas.WFelvevoLista.RemoveAll(x => x.Vsz == tempFelvevo.Vsz);
+                importParameter.GeneraltFeladas.WFelvevoLista.Add(tempFelvevo);
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYSZ)
+            {
+                // UJEGYSZ uses its own record type but writes into the same FelvevoLista as
+                // UJEGYKE.
+                var tempFelvevo = new UjegyszFelvevo(konyvelendoSor);
+                importParameter.GeneraltFeladas.FelvevoLista.RemoveAll(x => x.Vsz == tempFelvevo.Vsz);
+                importParameter.GeneraltFeladas.FelvevoLista.Add(tempFelvevo);
+            }
+        }
+
+        /// <summary>
+        /// Each Create method writes a file only when its list is non-empty, so an empty import
+        /// leaves any existing file untouched.
+        /// </summary>
+        public void CreateFelvevoDbfFile()
+        {
+            if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.FelvevoLista.Count != 0)
+                {
+                    Dbf.CreateUjegykeFelvevoDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelvevoLista);
+                }
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.WFelvevoLista.Count != 0)
+                {
+                    Dbf.CreateWujegykeFelvevoDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.WFelvevoLista);
+                }
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYSZ)
+            {
+                if (importParameter.GeneraltFeladas.FelvevoLista.Count != 0)
+                {
+                    Dbf.CreateUjegyszFelvevoDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelvevoLista);
+                }
+            }
+        }
+
+        public void CreateFelkiszDbfFile()
+        {
+            if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.FelkiszLista.Count != 0)
+                {
+                    Dbf.CreateUjegykeFelkiszDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelkiszLista);
+                }
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.FelkiszLista.Count != 0)
+                {
+                    Dbf.CreateWujegykeFelkiszDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelkiszLista);
+                }
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYSZ)
+            {
+                if (importParameter.GeneraltFeladas.FelkiszLista.Count != 0)
+                {
+                    Dbf.CreateUjegyszFelkiszDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelkiszLista);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only UJEGYKE and WUJEGYKE produce journal header files. For UJEGYSZ this method writes
+        /// nothing.
+        /// </summary>
+        public void CreateFelnfDbfFile()
+        {
+            if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.FelnfLista.Count != 0)
+                {
+                    Dbf.CreateUjegykeFelnfDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelnfLista);
+                }
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.WFelnfLista.Count != 0)
+                {
+                    Dbf.CreateWujegykeFelnfDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.WFelnfLista);
+                }
+            }
+        }
+
+        public void CreateFelntDbfFile()
+        {
+            if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.FelntLista.Count != 0)
+                {
+                    Dbf.CreateUjegykeFelntDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelntLista);
+                }
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
+            {
+                if (importParameter.GeneraltFeladas.FelntLista.Count != 0)
+                {
+                    Dbf.CreateWujegykeFelntDbf(importParameter.CompanyFolder, importParameter.GeneraltFeladas.FelntLista);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Payment code "2" is the default used when no payment-method mapping is configured.
+        /// </summary>
+        private void GenerateFelkiszDbfContent(InvoiceImportDataTableRow konyvelendoSor)
+        {
+            string fizettAzUtanSem = "2";
+
+            if (importParameter.MethodOfPayments.Count != 0)
+            {
+                // This indexer runs only when the mapping has entries. A payment method missing
+                // from a non-empty mapping then goes through the indexer, which for a dictionary
+                // throws.
+                fizettAzUtanSem = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent];
+            }
+
+            var tempFelkisz = new Felkisz(konyvelendoSor, importParameter.IsCashAccounting)
+            {
+                Szamla = analyticsNumber + "",
+                Kamatszaz = Program.globalSettings.DefaultInterest,
+                Fizmod = fizettAzUtanSem
+            };
+
+            importParameter.GeneraltFeladas.FelkiszLista.Add(tempFelkisz);
+        }
+
+        private void GenerateFelnfDbfContent(InvoiceImportDataTableRow konyvelendoSor)
+        {
+            if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
+            {
+                GeneralUjegykeFelnfDbfTartalom(konyvelendoSor);
+            }
+            else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
+            {
+                GeneralWujegykeFelnfDbfTartalom(konyvelendoSor);
+            }
+        }
+
+        private void GeneralUjegykeFelnfDbfTartalom(InvoiceImportDataTableRow konyvelendoSor)
+        {
+            // The customer journal counter lives on the shared parameter, so it keeps counting
+            // across rows and runs. It goes up even for rows that produce no cash-journal entry.
+            importParameter.CustomerJournalNumber += 1;
+
+            var tempFelnf = new Felnf(konyvelendoSor)
+            {
+                Naplo = importParameter.AccountingConstants.CustomerJournal,
+                Sorszam = importParameter.CustomerJournalNumber + "",
+                KonyvelesiSzamlaSorszam = analyticsNumber + ""
+            };
+
+            importParameter.GeneraltFeladas.FelnfLista.Add(tempFelnf);
+
+            // A second header goes to the cash journal only when that option is on, a mapping
+            // exists, the gross total is non-zero and the mapped payment code is "4". Because of
+            // the short-circuit, the indexer is never reached when the mapping is empty.
+            if (importParameter.IsImportToCashJournal
+                && importParameter.MethodOfPayments.Count != 0
+                && konyvelendoSor.GrossTotal != 0
+                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent] == "4")
+            {
+                // The cash-journal counter moves only for rows that get a cash header, so its
+                // sequence is independent of the customer journal.
+                importParameter.CashOnHandJournalNumber += 1;
+
+                var tempFelnfPenztar = new Felnf(konyvelendoSor)
+                {
+                    Naplo = importParameter.AccountingConstants.CashOnHandJournal,
+                    Sorszam = importParameter.CashOnHandJournalNumber + "",
+                    KonyvelesiSzamlaSorszam = analyticsNumber + ""
+                };
+
+                importParameter.GeneraltFeladas.FelnfLista.Add(tempFelnfPenztar);
+            }
+        }
+
+        /// <summary>
+        /// Mirrors GeneralUjegykeFelnfDbfTartalom but uses the WFelnf types and list. A change to
+        /// either method must be made in both.
+        /// </summary>
+        private void GeneralWujegykeFelnfDbfTartalom(InvoiceImportDataTableRow konyvelendoSor)
+        {
+            importParameter.CustomerJournalNumber += 1;
+
+            var tempFelnf = new WFelnf(konyvelendoSor)
+            {
+                Naplo = importParameter.AccountingConstants.CustomerJournal,
+                Sorszam = importParameter.CustomerJournalNumber + "",
+                KonyvelesiSzamlaSorszam = analyticsNumber + ""
+            };
+
+            importParameter.GeneraltFeladas.WFelnfLista.Add(tempFelnf);
+
+            if (importParameter.IsImportToCashJournal
+                && importParameter.MethodOfPayments.Count != 0
+                && konyvelendoSor.GrossTotal != 0
+                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent] == "4")
+            {
+                importParameter.CashOnHandJournalNumber += 1;
+
+                var tempFelnfPenztar = new WFelnf(konyvelendoSor)
+                {
+                    Naplo = importParameter.AccountingConstants.CashOnHandJournal,
+                    Sorszam = importParameter.CashOnHandJournalNumber + "",
+                    KonyvelesiSzamlaSorszam = analyticsNumber + ""
+                };
+
+                importParameter.GeneraltFeladas.WFelnfLista.Add(tempFelnfPenztar);
+            }
+        }
+
+        /// <summary>
+        /// The journal entries are written by AccountingEntryGenerator through the shared
+        /// parameter. This class only triggers that step for each row.
+        /// </summary>
+        private void GenerateFelntDbfContent(InvoiceImportDataTableRow konyvelendoSor)
+        {
+            var accouingEntryGenerator = new Import.AccountingEntryGenerator(konyvelendoSor, importParameter);
+            accouingEntryGenerator.GenerateAccountingEntry();
+        }
+
+        #endregion
+    }
+}
