@@ -1,9 +1,6 @@
-using Converter.AdoNet;
 using Converter.Bank;
-using Converter.Invoice.Export;
 using Converter.Invoice.Import;
 using Converter.Resources;
-using Converter.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data;

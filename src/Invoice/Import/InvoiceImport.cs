@@ -67,7 +67,7 @@ namespace Converter.Invoice.Import
          * Beilleszti a megadott számlát az adattáblába.
          */
 
-        protected void FillInvoiceDataTable(Invoice.Invoice i)
+        protected void FillInvoiceDataTable(Invoice i)
         {
 
             DataRow row = this.importDataTable.NewRow();
