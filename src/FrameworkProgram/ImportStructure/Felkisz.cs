@@ -164,7 +164,7 @@ namespace Converter.FrameworkProgram.ImportStructure
                     return "07";
                 case "18":
                     return "06";
-                case "5":
+                case "05":
                     return "05";
                 case "0":
                     return "08";

@@ -1,0 +1,193 @@
+using Converter.FrameworkProgram;
+using Converter.FrameworkProgram.ImportStructure;
+using Converter.Invoice;
+using Converter.Invoice.Controller;
+using Converter.Invoice.Import;
+using Converter.Invoice.View;
+using Converter.Properties;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Converter.Tests
+{
+    public class SzamlazzHuTests
+    {
+        private static string Line(string number, string issueDate, string method, string currency, string name, string taxNumber, string rate, decimal net, decimal vat, decimal netTotal, decimal vatTotal)
+        {
+            string[] fields = Enumerable.Repeat("", 38).ToArray();
+            fields[0] = number; fields[1] = "SZ"; fields[3] = issueDate; fields[4] = issueDate; fields[5] = DateTime.Parse(issueDate).AddDays(8).ToString("yyyy-MM-dd");
+            fields[6] = method; fields[9] = currency; fields[12] = name; fields[15] = "1011"; fields[16] = "Budapest"; fields[17] = "Fő utca 1."; fields[18] = taxNumber;
+            fields[20] = netTotal.ToString(); fields[21] = vatTotal.ToString(); fields[22] = (netTotal + vatTotal).ToString();
+            fields[34] = rate; fields[35] = net.ToString(); fields[36] = vat.ToString(); fields[37] = (net + vat).ToString();
+            return string.Join(";", fields);
+        }
+
+        public static string WriteCsv(params string[] lines)
+        {
+            string file = Path.Combine(TestDatabase.CreateFolder(), "szamlak.csv");
+            File.WriteAllLines(file, new[] { "Számlaszám;Típus;..." }.Concat(lines), Encoding.UTF8);
+            return file;
+        }
+
+        /// <summary>A company folder of UJEGYKE whose customer table holds Árvíztűrő Kft. as 00001 and Zöld Bt. as 00002.</summary>
+        public static string CompanyFolder()
+        {
+            string folder = TestDatabase.CreateFolder();
+            Func<string, string, Felvevo> customer = (code, name) => new Felvevo(new Customer()
+            {
+                OtherId = code, Name = name, ZipCode = "1011", City = "Budapest", StreetName = "Fő", StreetType = "utca",
+                StreetNumber = "1", Building = "", StairCase = "", Floor = "", Door = "", TaxNumber = "12345676241"
+            });
+            Dbf.CreateUjegykeFelvevoDbf(folder, new List<Felvevo>() { customer("00001", "Árvíztűrő Kft."), customer("00002", "Zöld Bt.") });
+            File.Move(Path.Combine(folder, "FELVEVO.DBF"), Path.Combine(folder, "vevo.dbf"));
+            return Path.Combine(folder);
+        }
+
+        /// <summary>Reads a transfer file back through the program's own reader of whole tables.</summary>
+        public static DataTable ReadBack(string folder, string table)
+        {
+            string copy = TestDatabase.CreateFolder();
+            File.Copy(Path.Combine(folder, table + ".DBF"), Path.Combine(copy, "sorszam.dbf"));
+            return Dbf.GetNumbersFromUjegyke(copy);
+        }
+
+        private static readonly string[] Invoices =
+        {
+            Line("E-2018-1", "2018-10-02", "Átutalás", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "27", 1000, 270, 1500, 295),
+            Line("E-2018-1", "2018-10-02", "Átutalás", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "27", 0, 0, 1500, 295),
+            Line("E-2018-1", "2018-10-02", "Átutalás", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "5", 500, 25, 1500, 295),
+            Line("E-2018-2", "2018-10-05", "Készpénz", "HUF", "Új Vevő Bt.", "87654321-1-13", "27", 2000, 540, 2000, 540),
+            Line("E-2018-3", "2018-10-06", "Átutalás", "EUR", "Foreign GmbH", "", "0", 100, 0, 100, 0),
+            Line("E-2018-4", "2018-09-30", "Átutalás", "Ft", "Régi Vevő Kft.", "", "27", 100, 27, 100, 27)
+        };
+
+        private static SzamlazzHuImportController ImportOctober(string csv, string companyFolder)
+        {
+            var controller = new SzamlazzHuImportController(null, "CSV fálj|*.csv");
+            controller.Import(csv, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
+            return controller;
+        }
+
+        [Fact]
+        public void SzamlazzHuCsvBecomesFelvevoAndFelkiszInTheCompanyFolder()
+        {
+            TestDatabase.Create();
+            string companyFolder = CompanyFolder();
+            var controller = ImportOctober(WriteCsv(Invoices), companyFolder);
+            Dialogs.Answer(Dialogs.Handler("TovabbButton_Click"), Dialogs.Handler("TovabbButton_Click"));
+
+            Assert.True(controller.AssignCustomerCodes());
+            var generator = new ImportFileGenerator(controller.ImportParameter);
+            generator.FeladasiFajlokTartalmanakGeneralasa();
+            generator.CreateFelvevoDbfFile();
+            generator.CreateFelkiszDbfFile();
+
+            Assert.Equal(companyFolder, controller.ImportParameter.CompanyFolder);
+            Assert.Equal(new DirectoryInfo(companyFolder).Name, controller.ImportParameter.CompanyNumber);
+            DataTable felkisz = ReadBack(companyFolder, "FELKISZ");
+            Assert.Equal(2, felkisz.Rows.Count);
+            DataRow first = felkisz.Rows[0];
+            Assert.Equal(new object[] { "1800001", "00001", "E-2018-1", "27", "05", 1000m, 500m, 270m, 25m, 1795m, new DateTime(2018, 10, 10) },
+                new[] { first["SZAMLA"].ToString().Trim(), first["VSZ"], first["AZON"].ToString().Trim(), first["AFAKOD1"], first["AFAKOD3"], first["ALAP1"], first["ALAP3"], first["AFA1"], first["AFA3"], first["VEGOSSZ"], first["ESEDAT"] });
+            Assert.Equal(new object[] { "1800002", "00003", 2540m }, new[] { felkisz.Rows[1]["SZAMLA"].ToString().Trim(), felkisz.Rows[1]["VSZ"], felkisz.Rows[1]["VEGOSSZ"] });
+            DataTable felvevo = ReadBack(companyFolder, "FELVEVO");
+            Assert.Equal(new[] { "00001", "00003" }, felvevo.Rows.Cast<DataRow>().Select(r => r["VSZ"]));
+            Assert.Equal("Új Vevő Bt.", felvevo.Rows[1]["VSZNEV"].ToString().Trim());
+            Assert.False(File.Exists(Path.Combine(companyFolder, "FELNF.DBF")));
+        }
+
+        [Fact]
+        public void StandardEditionAlsoWritesTheJournalWithACashJournalForCashInvoices()
+        {
+            TestDatabase.Create();
+            string companyFolder = CompanyFolder();
+            var controller = ImportOctober(WriteCsv(Invoices), companyFolder);
+            var parameter = controller.ImportParameter;
+            foreach (DataRow row in parameter.ImportDataTable.Rows)
+            {
+                row["Vevokod"] = "00001";
+            }
+            parameter.AccountingConstants.SetAccountingConstantsFromDatabase(Database.GetAccountingConstants());
+            parameter.MethodOfPayments["Készpénz"] = "4";
+            parameter.IsImportToCashJournal = true;
+            parameter.IsRevenueBrokenDownByVAT = true;
+            Program.isFree = false;
+            try
+            {
+                var generator = new ImportFileGenerator(parameter);
+                generator.FeladasiFajlokTartalmanakGeneralasa();
+                generator.CreateFelnfDbfFile();
+                generator.CreateFelntDbfFile();
+            }
+            finally
+            {
+                Program.isFree = true;
+            }
+
+            DataTable felnf = ReadBack(companyFolder, "FELNF");
+            Assert.Equal(new[] { "3 1", "3 2", "1 1" }, felnf.Rows.Cast<DataRow>().Select(r => r["NAPLO"] + " " + r["SORSZAM"].ToString().Trim()));
+            DataTable felnt = ReadBack(companyFolder, "FELNT");
+            var lines = felnt.Rows.Cast<DataRow>().Select(r => $"{r["NAPLO"]}{r["SORSZAM"].ToString().Trim()} {r["TK"]} {r["FOKSZAM"].ToString().Trim()} {r["OSSZ"]}").ToList();
+            Assert.Equal(new[] { "31 T 311 1795", "31 K 911 1000", "31 K 4671 270", "31 K 913 500", "31 K 4673 25",
+                                 "32 T 311 2540", "32 K 911 2000", "32 K 4671 540", "11 T 381 2540", "11 K 311 2540" }, lines);
+        }
+
+        [Fact]
+        public void FreeModeStopsAtFiftyInvoices()
+        {
+            TestDatabase.Create();
+            string csv = WriteCsv(Enumerable.Range(1, 51).Select(i => Line("E-2018-" + i, "2018-10-02", "Átutalás", "Ft", "Vevő " + i, "", "27", 100, 27, 100, 27)).ToArray());
+
+            Assert.Equal(50, new SzamlazzHuCsvImport(csv, true).Import(new DateTime(2018, 10, 1), new DateTime(2018, 10, 31)).Rows.Count);
+            Assert.Equal(51, new SzamlazzHuCsvImport(csv, false).Import(new DateTime(2018, 10, 1), new DateTime(2018, 10, 31)).Rows.Count);
+        }
+
+        [Fact]
+        public void PaymentMethodsReadFromTheFileAreMappedThroughTheDialog()
+        {
+            TestDatabase.Create();
+            var controller = ImportOctober(WriteCsv(Invoices), CompanyFolder());
+            var methodOfPayments = controller.ImportParameter.MethodOfPayments;
+            Assert.Equal(new[] { "Átutalás", "Készpénz" }, methodOfPayments.Keys);
+            Assert.All(methodOfPayments.Values, code => Assert.Equal("2", code));
+
+            using (var form = new SetMethodsOfPaymentForm(methodOfPayments))
+            {
+                Dialogs.Answer(f =>
+                {
+                    var grid = f.Controls.OfType<DataGridView>().Single();
+                    grid.Rows[1].Cells[1].Value = "4 - Készpénz";
+                    Dialogs.Handler("SaveButton_Click")(f);
+                });
+                form.ShowDialog();
+            }
+
+            Assert.Equal("4", methodOfPayments["Készpénz"]);
+            Assert.Equal("2", methodOfPayments["Átutalás"]);
+        }
+
+        [Fact]
+        public void InternetCustomersTakeTheSharedCodeAndAStoppedAssignmentReportsIt()
+        {
+            TestDatabase.Create();
+            string csv = WriteCsv(Line("E-2018-7", "2018-10-02", "Átutalás", "Ft", "Kiss Péter", "", "27", 100, 27, 100, 27),
+                                  Line("E-2018-8", "2018-10-03", "Átutalás", "Ft", "Nagy Kft.", "12345676-2-41", "27", 100, 27, 100, 27));
+            var controller = ImportOctober(csv, CompanyFolder());
+            controller.ImportParameter.IsFillAutomaticalWithInternetCustomerCode = true;
+            Dialogs.Answer(Dialogs.Handler("MegszakitButton_Click"));
+
+            Assert.False(controller.AssignCustomerCodes());
+
+            DataTable rows = controller.ImportParameter.ImportDataTable;
+            Assert.Equal("99999", rows.Rows[0]["Vevokod"]);
+            Assert.Equal("", rows.Rows[1]["Vevokod"]);
+            Assert.Contains("00003", Dialogs.Seen.Single());
+        }
+    }
+}
