@@ -83,6 +83,7 @@ namespace Converter.Tests
             Dialogs.Answer(Dialogs.Handler("TovabbButton_Click"), Dialogs.Handler("TovabbButton_Click"));
 
             Assert.True(controller.AssignCustomerCodes());
+            controller.ImportParameter.IsCashAccounting = true;
             var generator = new ImportFileGenerator(controller.ImportParameter);
             generator.FeladasiFajlokTartalmanakGeneralasa();
             generator.CreateFelvevoDbfFile();
@@ -95,6 +96,7 @@ namespace Converter.Tests
             DataRow first = felkisz.Rows[0];
             Assert.Equal(new object[] { "1800001", "00001", "E-2018-1", "27", "05", 1000m, 500m, 270m, 25m, 1795m, new DateTime(2018, 10, 10) },
                 new[] { first["SZAMLA"].ToString().Trim(), first["VSZ"], first["AZON"].ToString().Trim(), first["AFAKOD1"], first["AFAKOD3"], first["ALAP1"], first["ALAP3"], first["AFA1"], first["AFA3"], first["VEGOSSZ"], first["ESEDAT"] });
+            Assert.Equal(new[] { "07", "05" }, new[] { first["AFAGYKOD1"], first["AFAGYKOD3"] });
             Assert.Equal(new object[] { "1800002", "00003", 2540m }, new[] { felkisz.Rows[1]["SZAMLA"].ToString().Trim(), felkisz.Rows[1]["VSZ"], felkisz.Rows[1]["VEGOSSZ"] });
             DataTable felvevo = ReadBack(companyFolder, "FELVEVO");
             Assert.Equal(new[] { "00001", "00003" }, felvevo.Rows.Cast<DataRow>().Select(r => r["VSZ"]));
