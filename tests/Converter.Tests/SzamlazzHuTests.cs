@@ -163,8 +163,9 @@ namespace Converter.Tests
             {
                 Dialogs.Answer(f =>
                 {
-                    var grid = f.Controls.OfType<DataGridView>().Single();
-                    grid.Rows[1].Cells[1].Value = "4 - Készpénz";
+                    var codes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ToList();
+                    Assert.Equal("2 - Átutalás", codes[1].Text);
+                    codes[1].SelectedItem = "4 - Készpénz";
                     Dialogs.Handler("SaveButton_Click")(f);
                 });
                 form.ShowDialog();

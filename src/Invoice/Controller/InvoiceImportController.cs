@@ -124,7 +124,7 @@ namespace Converter.Invoice.Controller
 
         protected override InvoiceImport CreateImport(string fileName)
         {
-            throw new NotImplementedException();
+            return new NavXmlImport(fileName, Program.isFree);
         }
     }
 

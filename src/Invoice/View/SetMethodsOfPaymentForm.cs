@@ -34,8 +34,8 @@ namespace Converter.Invoice.View
         };
 
         private readonly Dictionary<string, string> methodOfPayments;
-        private DataGridView methodOfPaymentsDataGridView;
-        private DataGridViewComboBoxColumn codeColumn;
+        private readonly Dictionary<string, ComboBox> codeComboBoxes = new Dictionary<string, ComboBox>();
+        private TableLayoutPanel tableLayoutPanel;
         private Button saveButton;
         private Button cancelButton;
 
@@ -43,19 +43,13 @@ namespace Converter.Invoice.View
         {
             this.methodOfPayments = methodOfPayments;
             InitializeComponent();
-            foreach (KeyValuePair<string, string> methodOfPayment in methodOfPayments)
-            {
-                methodOfPaymentsDataGridView.Rows.Add(methodOfPayment.Key, methodOfPayment.Value + " - " + codeNames[methodOfPayment.Value]);
-            }
         }
 
         private void SaveButton_Click(object sender, EventArgs e)
         {
-            methodOfPaymentsDataGridView.EndEdit();
-            foreach (DataGridViewRow row in methodOfPaymentsDataGridView.Rows)
+            foreach (KeyValuePair<string, ComboBox> codeComboBox in codeComboBoxes)
             {
-                string item = row.Cells[1].Value.ToString();
-                methodOfPayments[row.Cells[0].Value.ToString()] = item.Substring(0, item.IndexOf(" - "));
+                methodOfPayments[codeComboBox.Key] = codeNames.Keys.ElementAt(codeComboBox.Value.SelectedIndex);
             }
             log.Info(GetType().Name + " bezárása");
             Close();
@@ -69,35 +63,32 @@ namespace Converter.Invoice.View
 
         private void InitializeComponent()
         {
-            codeColumn = new DataGridViewComboBoxColumn()
+            tableLayoutPanel = new TableLayoutPanel() { AutoSize = true, ColumnCount = 2, Location = new Point(13, 13) };
+            tableLayoutPanel.Controls.Add(new Label() { Text = "Fizetési mód a fájlban", AutoSize = true, Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold) }, 0, tableLayoutPanel.RowCount);
+            tableLayoutPanel.Controls.Add(new Label() { Text = "Fizetési mód a könyvelő programban", AutoSize = true, Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold) }, 1, tableLayoutPanel.RowCount++);
+            foreach (KeyValuePair<string, string> methodOfPayment in methodOfPayments)
             {
-                HeaderText = "Fizetési mód a könyvelő programban",
-                Width = 260
-            };
-            codeColumn.Items.AddRange(codeNames.Select(c => c.Key + " - " + c.Value).ToArray());
-            methodOfPaymentsDataGridView = new DataGridView()
-            {
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                RowHeadersVisible = false,
-                Dock = DockStyle.Fill,
-                BackgroundColor = SystemColors.Window
-            };
-            methodOfPaymentsDataGridView.Columns.Add(new DataGridViewTextBoxColumn() { HeaderText = "Fizetési mód a fájlban", ReadOnly = true, Width = 220 });
-            methodOfPaymentsDataGridView.Columns.Add(codeColumn);
+                ComboBox comboBox = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, Width = 220 };
+                comboBox.Items.AddRange(codeNames.Select(c => c.Key + " - " + c.Value).ToArray());
+                comboBox.SelectedIndex = codeNames.Keys.ToList().IndexOf(methodOfPayment.Value);
+                codeComboBoxes.Add(methodOfPayment.Key, comboBox);
+                tableLayoutPanel.Controls.Add(new Label() { Text = methodOfPayment.Key, AutoSize = true, Anchor = AnchorStyles.Left }, 0, tableLayoutPanel.RowCount);
+                tableLayoutPanel.Controls.Add(comboBox, 1, tableLayoutPanel.RowCount++);
+            }
 
             saveButton = new Button() { Text = "Mentés", AutoSize = true };
             saveButton.Click += SaveButton_Click;
             cancelButton = new Button() { Text = "Mégse (Esc)", AutoSize = true };
             cancelButton.Click += CancelButton_Click;
-            FlowLayoutPanel buttons = new FlowLayoutPanel() { AutoSize = true, Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(cancelButton);
+            FlowLayoutPanel buttons = new FlowLayoutPanel() { AutoSize = true };
             buttons.Controls.Add(saveButton);
+            buttons.Controls.Add(cancelButton);
+            tableLayoutPanel.Controls.Add(buttons, 1, tableLayoutPanel.RowCount++);
 
             CancelButton = cancelButton;
-            ClientSize = new Size(520, 300);
-            Controls.Add(methodOfPaymentsDataGridView);
-            Controls.Add(buttons);
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            Controls.Add(tableLayoutPanel);
             Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 238);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
