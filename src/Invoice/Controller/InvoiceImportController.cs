@@ -134,7 +134,7 @@ namespace Converter.Invoice.Controller
 
         protected override InvoiceImport CreateImport(string fileName)
         {
-            throw new NotImplementedException();
+            return new NavOnlineInvoiceImport(fileName, Program.isFree);
         }
     }
 }

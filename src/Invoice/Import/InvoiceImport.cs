@@ -63,6 +63,34 @@ namespace Converter.Invoice.Import
             return result;
         }
 
+        /// <summary>
+        /// The GlobalStrings key of a VAT rate; a rate other than 27, 18 and 5 goes under 0%.
+        /// </summary>
+        protected static string VatRateKey(decimal percent)
+        {
+            switch ((int)percent)
+            {
+                case 27: return GlobalStrings.PCT_27_VAT_RATE;
+                case 18: return GlobalStrings.PCT_18_VAT_RATE;
+                case 5: return GlobalStrings.PCT_5_VAT_RATE;
+                default: return GlobalStrings.PCT_0_VAT_RATE;
+            }
+        }
+
+        /// <summary>
+        /// Sums the amounts of one rate, so an invoice has at most one VAT row for each rate.
+        /// </summary>
+        protected static void AddVatRow(Invoice invoice, string vatRate, decimal net, decimal vat, decimal gross)
+        {
+            if (!invoice.VatRows.ContainsKey(vatRate))
+            {
+                invoice.VatRows.Add(vatRate, new VatRow() { VatRate = vatRate });
+            }
+            invoice.VatRows[vatRate].NetPrice += net;
+            invoice.VatRows[vatRate].VatValue += vat;
+            invoice.VatRows[vatRate].GrossPrice += gross;
+        }
+
         /**
          * Beilleszti a megadott számlát az adattáblába.
          */
