@@ -3,6 +3,9 @@ using Converter.Resources;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
 
 namespace Converter.Invoice.Import
 {
@@ -61,6 +64,39 @@ namespace Converter.Invoice.Import
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Reads an XML file into the classes of its schema.
+        /// </summary>
+        protected static T Deserialize<T>(string fileName)
+        {
+            using (FileStream stream = File.OpenRead(fileName))
+            {
+                return (T)new XmlSerializer(typeof(T)).Deserialize(stream);
+            }
+        }
+
+        /// <summary>
+        /// Adds the forint invoices (a missing currency is taken as forint) issued in the date
+        /// range; free mode stops after fifty of them, as in SzamlazzHuCsvImport.
+        /// </summary>
+        protected DataTable FillInvoiceDataTable(IEnumerable<Invoice> invoices, DateTime startDate, DateTime endDate)
+        {
+            int total = 0;
+            foreach (Invoice invoice in invoices.Where(i => i.IssueDate >= startDate && i.IssueDate <= endDate))
+            {
+                if (isFreeMode && total == 50)
+                {
+                    break;
+                }
+                if (string.IsNullOrEmpty(invoice.Currency) || invoice.Currency == "HUF" || invoice.Currency == "Ft")
+                {
+                    FillInvoiceDataTable(invoice);
+                    total++;
+                }
+            }
+            return importDataTable;
         }
 
         /// <summary>

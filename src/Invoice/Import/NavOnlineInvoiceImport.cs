@@ -1,58 +1,21 @@
-using log4net;
 using System;
 using System.Data;
-using System.IO;
-using System.Reflection;
-using System.Xml.Serialization;
+using System.Linq;
 
 namespace Converter.Invoice.Import
 {
     /// <summary>
     /// Reads the invoices of a NAV Online Számla file (Invoices root of NavOnlineInvoices, invoice
-    /// data of the OSA 1.0 schema) whose issue date falls in the date range.
+    /// data of the OSA 1.0 schema).
     /// </summary>
     public class NavOnlineInvoiceImport : InvoiceImport
     {
-        private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-
         public NavOnlineInvoiceImport(string fileName, bool isFreeMode) : base(fileName, isFreeMode) { }
 
         public override DataTable Import(DateTime startDate, DateTime endDate)
         {
-            NavOnlineInvoices invoices;
-            try
-            {
-                using (FileStream stream = File.OpenRead(fileName))
-                {
-                    invoices = (NavOnlineInvoices)new XmlSerializer(typeof(NavOnlineInvoices)).Deserialize(stream);
-                }
-            }
-            catch (Exception e)
-            {
-                log.Error(e);
-                throw;
-            }
-
-            int total = 0;
-            foreach (InvoiceExchangeType invoice in invoices.NavOnlineInvoice ?? new InvoiceExchangeType[0])
-            {
-                InvoiceDataType data = invoice.invoiceHead.invoiceData;
-                if (data.invoiceIssueDate < startDate || data.invoiceIssueDate > endDate)
-                {
-                    continue;
-                }
-                // Free mode stops after fifty invoices, as in SzamlazzHuCsvImport.
-                if (isFreeMode && total == 50)
-                {
-                    break;
-                }
-                if (data.currencyCode == "HUF")
-                {
-                    FillInvoiceDataTable(CreateInvoice(invoice));
-                    total++;
-                }
-            }
-            return importDataTable;
+            NavOnlineInvoices invoices = Deserialize<NavOnlineInvoices>(fileName);
+            return FillInvoiceDataTable((invoices.NavOnlineInvoice ?? new InvoiceExchangeType[0]).Select(CreateInvoice), startDate, endDate);
         }
 
         private static Invoice CreateInvoice(InvoiceExchangeType navInvoice)

@@ -1,3 +1,4 @@
+using Converter.FrameworkProgram.View;
 using Converter.Invoice.Controller;
 using Converter.Properties;
 using Converter.Resources;
@@ -15,15 +16,12 @@ namespace Converter.Invoice.View
     /// the company folder are chosen here, the invoices read into the grid, customer codes given,
     /// and Feladás opens ImportForm.
     /// </summary>
-    public class InvoiceImportUserControl : UserControl
+    public class InvoiceImportUserControl : ImportUserControl
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private readonly ConverterForm converterForm;
         private InvoiceImportController controller;
 
-        private TableLayoutPanel tableLayoutPanel;
-        private Label titleLabel;
         private TextBox fileNameTextBox;
         private Button browseFileButton;
         private DateTimePicker startDateTimePicker;
@@ -37,11 +35,9 @@ namespace Converter.Invoice.View
         private Button closeButton;
         private DataGridView invoicesDataGridView;
 
-        public InvoiceImportUserControl(string title, ConverterForm converterForm)
+        public InvoiceImportUserControl(string title, ConverterForm converterForm) : base(converterForm, title)
         {
-            this.converterForm = converterForm;
             InitializeComponent();
-            titleLabel.Text = title;
 
             DateTime firstDayOfTheMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             startDateTimePicker.Value = firstDayOfTheMonth.AddMonths(-1);
@@ -78,13 +74,7 @@ namespace Converter.Invoice.View
 
         private void BrowseCompanyFolderButton_Click(object sender, EventArgs e)
         {
-            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog() { Description = "A könyvelő programban a cég könyvtára (a könyvtár neve a cég sorszáma)", SelectedPath = companyFolderTextBox.Text })
-            {
-                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
-                {
-                    companyFolderTextBox.Text = folderBrowserDialog.SelectedPath;
-                }
-            }
+            BrowseCompanyFolder(companyFolderTextBox);
         }
 
         private void InternetCustomerCodeCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -180,33 +170,8 @@ namespace Converter.Invoice.View
             }
         }
 
-        /// <summary>
-        /// Closing does what ConverterForm.SetImportToolStripMenuItemUnChecked asks of its callers:
-        /// removes the screen and re-enables the settings and registration menu items.
-        /// </summary>
-        private void CloseButton_Click(object sender, EventArgs e)
-        {
-            if (MessageBox.Show("Biztosan bezárja a képernyőt? A megkezdett munkája elveszik!", "Kilépés?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-            {
-                return;
-            }
-            converterForm.SetImportToolStripMenuItemUnChecked();
-            converterForm.TableLayoutPanel.Controls.Remove(this);
-            converterForm.SettingsToolStripMenuItem.Enabled = true;
-            converterForm.RegistrationToolStripMenuItem.Enabled = true;
-            Dispose();
-        }
-
-        private static Button NewButton(string text, EventHandler click)
-        {
-            Button button = new Button() { Text = text, AutoSize = true };
-            button.Click += click;
-            return button;
-        }
-
         private void InitializeComponent()
         {
-            titleLabel = new Label() { AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, 238), Margin = new Padding(3, 3, 3, 10) };
             fileNameTextBox = new TextBox() { Width = 500 };
             browseFileButton = NewButton("Tallóz...", BrowseFileButton_Click);
             startDateTimePicker = new DateTimePicker() { Format = DateTimePickerFormat.Short, Width = 110 };
@@ -219,49 +184,15 @@ namespace Converter.Invoice.View
             customerCodesButton = NewButton("Vevőkódok kiosztása", CustomerCodesButton_Click);
             feladasButton = NewButton("Feladás", FeladasButton_Click);
             closeButton = NewButton("Bezárás", CloseButton_Click);
-            invoicesDataGridView = new DataGridView()
-            {
-                Dock = DockStyle.Fill,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells,
-                BackgroundColor = SystemColors.Window
-            };
+            invoicesDataGridView = NewGrid();
 
-            tableLayoutPanel = new TableLayoutPanel() { ColumnCount = 2, Dock = DockStyle.Fill, BackColor = SystemColors.Control };
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle());
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            AddRow(null, titleLabel);
             AddRow("Fájl:", Flow(fileNameTextBox, browseFileButton));
             AddRow("Időszak:", Flow(startDateTimePicker, new Label() { Text = "-", AutoSize = true, Anchor = AnchorStyles.Left }, endDateTimePicker));
             AddRow("A cég könyvtára:", Flow(companyFolderTextBox, browseCompanyFolderButton));
             AddRow(null, internetCustomerCodeCheckBox);
             AddRow(null, Flow(importButton, customerCodesButton, feladasButton, closeButton));
-            tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-            tableLayoutPanel.Controls.Add(invoicesDataGridView, 0, tableLayoutPanel.RowCount++);
-            tableLayoutPanel.SetColumnSpan(invoicesDataGridView, 2);
-
-            Controls.Add(tableLayoutPanel);
-            Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 238);
+            AddFillingRow(invoicesDataGridView);
             Name = "InvoiceImportUserControl";
-        }
-
-        private static FlowLayoutPanel Flow(params Control[] controls)
-        {
-            FlowLayoutPanel flowLayoutPanel = new FlowLayoutPanel() { AutoSize = true, Margin = new Padding(0), WrapContents = false };
-            flowLayoutPanel.Controls.AddRange(controls);
-            return flowLayoutPanel;
-        }
-
-        private void AddRow(string labelText, Control control)
-        {
-            int row = tableLayoutPanel.RowCount++;
-            tableLayoutPanel.RowStyles.Add(new RowStyle());
-            if (labelText != null)
-            {
-                tableLayoutPanel.Controls.Add(new Label() { Text = labelText, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
-            }
-            tableLayoutPanel.Controls.Add(control, 1, row);
         }
     }
 }
