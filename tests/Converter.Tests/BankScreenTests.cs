@@ -79,6 +79,54 @@ namespace Converter.Tests
                 felnt.Rows.Cast<DataRow>().Select(r => $"{r["NAPLO"]}{r["SORSZAM"].ToString().Trim()} {r["TK"]} {r["FOKSZAM"].ToString().Trim()} {r["OSSZ"]}"));
         }
 
+        private static Action<Form> ImportWithTheForm(string radioButton, string file)
+        {
+            return form =>
+            {
+                Func<string, object> field = name => typeof(BankImportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                ((RadioButton)field(radioButton)).Checked = true;
+                ((TextBox)field("fileNameTextBox")).Text = file;
+                ((DateTimePicker)field("startDateTimePicker")).Value = new DateTime(2018, 10, 1);
+                ((DateTimePicker)field("endDateTimePicker")).Value = new DateTime(2018, 10, 31);
+                Dialogs.Handler("ImportalasButton_Click")(form);
+                if (form.Visible)
+                {
+                    Dialogs.Handler("KilepesButton_Click")(form);
+                }
+            };
+        }
+
+        [Fact]
+        public void BankImportFormReadsTheChosenFormatIntoTheScreen()
+        {
+            var screen = Screen(TestDatabase.CreateFolder());
+            Dialogs.Answer(ImportWithTheForm("otpCsvRadioButton", BankFormatTests.FileOf("OtpCsvImport")), Dialogs.Result(DialogResult.OK));
+
+            using (var form = new BankImportForm(screen))
+            {
+                form.ShowDialog();
+            }
+
+            Assert.StartsWith("Banki tételek száma:", Dialogs.Seen[1]);
+            var rows = (DataTable)((DataGridView)typeof(BankImportUserControl).GetField("bankRowsDataGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen)).DataSource;
+            Assert.Equal(new object[] { 12700m, -50000m }, rows.Rows.Cast<DataRow>().Select(r => r["Osszeg"]));
+            Assert.Equal("4649", rows.Rows[1]["Ellenszamla"]);
+        }
+
+        [Fact]
+        public void AFileOfTheWrongFormatGivesTheDialogsMessage()
+        {
+            var screen = Screen(TestDatabase.CreateFolder());
+            Dialogs.Answer(ImportWithTheForm("otpCsvRadioButton", BankFormatTests.FileOf("GranitBankXmlImport")), Dialogs.Result(DialogResult.OK));
+
+            using (var form = new BankImportForm(screen))
+            {
+                form.ShowDialog();
+            }
+
+            Assert.StartsWith("Hiba:", Dialogs.Seen[1]);
+        }
+
         [Fact]
         public void EachOperationAndTransactionTypeMatchesAndTheFirstRuleWins()
         {

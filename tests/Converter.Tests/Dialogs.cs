@@ -33,7 +33,10 @@ namespace Converter.Tests
                 {
                     timer.Stop();
                 }
-                queue.Dequeue()(form);
+                // Answered from the message loop, so the timer goes on to answer the dialogs that the
+                // answer itself opens.
+                Action<Form> answer = queue.Dequeue();
+                form.BeginInvoke((Action)(() => answer(form)));
             };
             timer.Start();
         }
