@@ -4,7 +4,6 @@ using Converter.Properties;
 using Converter.Resources;
 using System;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
