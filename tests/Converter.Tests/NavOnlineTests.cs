@@ -50,13 +50,7 @@ namespace Converter.Tests
             string file = WriteInvoices(Invoice("N-1", "2018-10-03", "Árvíztűrő Kft.", Detailed, "HUF", StandardRates), Invoice("N-2", "2018-10-04", "Foreign GmbH", Simple, "EUR", StandardRates));
             var controller = new NavOnlineInvoiceImportController(null, "XML fálj|*.xml");
             controller.Import(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
-            Dialogs.Answer(Dialogs.Handler("TovabbButton_Click"));
-            Assert.True(controller.AssignCustomerCodes());
-
-            var generator = new ImportFileGenerator(controller.ImportParameter);
-            generator.FeladasiFajlokTartalmanakGeneralasa();
-            generator.CreateFelvevoDbfFile();
-            generator.CreateFelkiszDbfFile();
+            SzamlazzHuTests.WriteFelvevoAndFelkisz(controller, Dialogs.Handler("TovabbButton_Click"));
 
             DataRow felkisz = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ").Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "00001", "N-1", "27", "05", 1000m, 200m, 270m, 10m, 1480m, new DateTime(2018, 10, 25) },

@@ -45,13 +45,7 @@ namespace Converter.Tests
                                    Szamla("A-2", "2018-10-04", "Kovács Bt.", "87654321-1-13", "<nem_kotelezo><fiz_mod>készpénz</fiz_mod><penznem>EUR</penznem></nem_kotelezo>", (27m, 100m)));
             var controller = new NavXmlImportController(null, "XML fálj|*.xml");
             controller.Import(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
-            Dialogs.Answer(Dialogs.Handler("TovabbButton_Click"));
-            Assert.True(controller.AssignCustomerCodes());
-
-            var generator = new ImportFileGenerator(controller.ImportParameter);
-            generator.FeladasiFajlokTartalmanakGeneralasa();
-            generator.CreateFelvevoDbfFile();
-            generator.CreateFelkiszDbfFile();
+            SzamlazzHuTests.WriteFelvevoAndFelkisz(controller, Dialogs.Handler("TovabbButton_Click"));
 
             DataRow felkisz = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ").Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "00001", "A-1", "27", "05", 1000m, 200m, 270m, 10m, 1480m, new DateTime(2018, 10, 20) },

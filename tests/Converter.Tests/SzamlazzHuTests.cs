@@ -57,6 +57,20 @@ namespace Converter.Tests
             return Dbf.GetNumbersFromUjegyke(copy);
         }
 
+        /// <summary>
+        /// What ImportForm runs in the FREE edition, after the customer codes are given with the
+        /// answers to the code dialogs.
+        /// </summary>
+        public static void WriteFelvevoAndFelkisz(InvoiceImportController controller, params Action<Form>[] codeDialogAnswers)
+        {
+            Dialogs.Answer(codeDialogAnswers);
+            Assert.True(controller.AssignCustomerCodes());
+            var generator = new ImportFileGenerator(controller.ImportParameter);
+            generator.FeladasiFajlokTartalmanakGeneralasa();
+            generator.CreateFelvevoDbfFile();
+            generator.CreateFelkiszDbfFile();
+        }
+
         private static readonly string[] Invoices =
         {
             Line("E-2018-1", "2018-10-02", "Átutalás", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "27", 1000, 270, 1500, 295),
@@ -80,14 +94,9 @@ namespace Converter.Tests
             TestDatabase.Create();
             string companyFolder = CompanyFolder();
             var controller = ImportOctober(WriteCsv(Invoices), companyFolder);
-            Dialogs.Answer(Dialogs.Handler("TovabbButton_Click"), Dialogs.Handler("TovabbButton_Click"));
-
-            Assert.True(controller.AssignCustomerCodes());
             controller.ImportParameter.IsCashAccounting = true;
-            var generator = new ImportFileGenerator(controller.ImportParameter);
-            generator.FeladasiFajlokTartalmanakGeneralasa();
-            generator.CreateFelvevoDbfFile();
-            generator.CreateFelkiszDbfFile();
+
+            WriteFelvevoAndFelkisz(controller, Dialogs.Handler("TovabbButton_Click"), Dialogs.Handler("TovabbButton_Click"));
 
             Assert.Equal(companyFolder, controller.ImportParameter.CompanyFolder);
             Assert.Equal(new DirectoryInfo(companyFolder).Name, controller.ImportParameter.CompanyNumber);
