@@ -82,7 +82,8 @@ namespace System.Data.OleDb
                     throw new InvalidOperationException("Table '" + match.Groups[1].Value + "' already exists.");
                 }
                 List<DbfField> fields = match.Groups[2].Value.Split(new[] { ',' }).Aggregate(new List<string>(), JoinDecimalScale).Select(ParseColumn).ToList();
-                DbfTable.Create(IO.Path.Combine(Connection.Folder, match.Groups[1].Value + ".DBF"), fields);
+                // The file name is in lower case, as the program's own code (Seged) looks for the transfer files.
+                DbfTable.Create(IO.Path.Combine(Connection.Folder, match.Groups[1].Value.ToLowerInvariant() + ".dbf"), fields);
                 return 0;
             }
 

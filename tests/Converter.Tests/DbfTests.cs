@@ -39,7 +39,7 @@ namespace Converter.Tests
             string folder = TestDatabase.CreateFolder();
             Dbf.CreateUjegykeFelvevoDbf(folder, new List<Felvevo>() { Customer("00002", "Zöld Őz Bt."), Customer("00001", "Árvíztűrő Kft.") });
 
-            byte[] bytes = File.ReadAllBytes(Path.Combine(folder, "FELVEVO.DBF"));
+            byte[] bytes = File.ReadAllBytes(Path.Combine(folder, "felvevo.dbf"));
             Assert.Equal(0x03, bytes[0]);
             Assert.Equal(2, BitConverter.ToInt32(bytes, 4));
             Assert.Equal(32 + 32 * 15 + 1, BitConverter.ToUInt16(bytes, 8));
@@ -53,7 +53,7 @@ namespace Converter.Tests
             Assert.Equal(0x8A, bytes[record + 1 + 5 + 5]);
             Assert.Equal(0x1A, bytes[bytes.Length - 1]);
 
-            File.Move(Path.Combine(folder, "FELVEVO.DBF"), Path.Combine(folder, "vevo.dbf"));
+            File.Move(Path.Combine(folder, "felvevo.dbf"), Path.Combine(folder, "vevo.dbf"));
             DataTable customers = Dbf.GetCustomersFromUjegyeke(folder);
 
             Assert.Equal(new[] { "vsz", "vsznev", "irszam", "helyseg", "utca", "kozter", "hazszam", "adoszam", "fax" }, customers.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
@@ -68,13 +68,13 @@ namespace Converter.Tests
             string folder = TestDatabase.CreateFolder();
             Dbf.CreateUjegykeFelkiszDbf(folder, new List<Felkisz>() { Invoice("E-2018-1") });
 
-            byte[] bytes = File.ReadAllBytes(Path.Combine(folder, "FELKISZ.DBF"));
+            byte[] bytes = File.ReadAllBytes(Path.Combine(folder, "felkisz.dbf"));
             int record = BitConverter.ToUInt16(bytes, 8);
             string text = Encoding.ASCII.GetString(bytes, record + 1 + 7 + 5 + 30 + 20, 8 + 8 + 8);
             Assert.Equal("201810292018103020181107", text);
             Assert.Equal("       1000", Encoding.ASCII.GetString(bytes, record + 1 + 7 + 5 + 30 + 20 + 24 + 1 + 8, 11));
 
-            File.Move(Path.Combine(folder, "FELKISZ.DBF"), Path.Combine(folder, "sorszam.dbf"));
+            File.Move(Path.Combine(folder, "felkisz.dbf"), Path.Combine(folder, "sorszam.dbf"));
             DataRow row = Dbf.GetNumbersFromUjegyke(folder).Rows[0];
 
             Assert.Equal(new DateTime(2018, 10, 29), row["TELJDAT"]);
@@ -88,7 +88,7 @@ namespace Converter.Tests
         {
             string folder = TestDatabase.CreateFolder();
             Dbf.CreateUjegykeFelkiszDbf(folder, new List<Felkisz>() { Invoice("SZ/ő-1"), Invoice("SZ/ő-2") });
-            byte[] dbase = File.ReadAllBytes(Path.Combine(folder, "FELKISZ.DBF"));
+            byte[] dbase = File.ReadAllBytes(Path.Combine(folder, "felkisz.dbf"));
             int headerLength = BitConverter.ToUInt16(dbase, 8);
             // The same table as Visual FoxPro writes it: type 0x30, a 263-byte backlink after the
             // descriptors, code page 1250.

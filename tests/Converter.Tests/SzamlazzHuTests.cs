@@ -45,7 +45,7 @@ namespace Converter.Tests
                 StreetNumber = "1", Building = "", StairCase = "", Floor = "", Door = "", TaxNumber = "12345676241"
             });
             Dbf.CreateUjegykeFelvevoDbf(folder, new List<Felvevo>() { customer("00001", "Árvíztűrő Kft."), customer("00002", "Zöld Bt.") });
-            File.Move(Path.Combine(folder, "FELVEVO.DBF"), Path.Combine(folder, "vevo.dbf"));
+            File.Move(Path.Combine(folder, "felvevo.dbf"), Path.Combine(folder, "vevo.dbf"));
             return Path.Combine(folder);
         }
 
@@ -53,7 +53,7 @@ namespace Converter.Tests
         public static DataTable ReadBack(string folder, string table)
         {
             string copy = TestDatabase.CreateFolder();
-            File.Copy(Path.Combine(folder, table + ".DBF"), Path.Combine(copy, "sorszam.dbf"));
+            File.Copy(Path.Combine(folder, table.ToLowerInvariant() + ".dbf"), Path.Combine(copy, "sorszam.dbf"));
             return Dbf.GetNumbersFromUjegyke(copy);
         }
 
@@ -110,7 +110,7 @@ namespace Converter.Tests
             DataTable felvevo = ReadBack(companyFolder, "FELVEVO");
             Assert.Equal(new[] { "00001", "00003" }, felvevo.Rows.Cast<DataRow>().Select(r => r["VSZ"]));
             Assert.Equal("Új Vevő Bt.", felvevo.Rows[1]["VSZNEV"].ToString().Trim());
-            Assert.False(File.Exists(Path.Combine(companyFolder, "FELNF.DBF")));
+            Assert.False(File.Exists(Path.Combine(companyFolder, "felnf.dbf")));
         }
 
         [Fact]
