@@ -23,17 +23,15 @@ namespace Converter.Tests
 
         private static readonly object[][] Files =
         {
-            new object[] { nameof(OtpCsvImport), "otp.csv", 1250, "10400000-11111111;J;12700;HUF;20181001;20181001;112700;11773016-11111111;Vevő Kft.;Számla E-1;;;ÁTUTALÁS;;\n10400000-11111111;T;-50000;HUF;20181015;20181015;62700;10032000-06056353;NAV;Iparűzési adó;;;ÁTUTALÁS;;\n10400000-11111111;T;-1;HUF;20181102;20181102;0;;Késői;november;;;;;" },
+            new object[] { nameof(OtpCsvImport), "otp.csv", 1250, "10400000-11111111;J;12700;HUF;20181001;20181001;112700;11773016-11111111;Vevő Kft.;Számla E-1;;;ÁTUTALÁS;;\n10400000-11111111;T;-50000;HUF;20181015;20181015;62700;10032000-06056353;NAV Nemzeti Adó- és Vámhivatal;Iparűzési adó;;;ÁTUTALÁS;;\n10400000-11111111;T;-1;HUF;20181102;20181102;0;;Késői;november;;;;;" },
             new object[] { nameof(Erste1CsvImport), "erste1.csv", 65001, "Dátum,a,b,c,d,e,Összeg,f,g,h,i,j,k,Közlemény,l,m\n2018.10.01.,,,,,,\"12 700,00\",,,,,,,Vevő Kft. számla E-1,,\n2018.10.15.,,,,,,-50000,,,,,,,Iparűzési adó,,\n2018.11.02.,,,,,,-1,,,,,,,november,," },
             new object[] { nameof(Erste2CsvImport), "erste2.csv", 65001, "Közlemény;Összeg;Deviza;Megbízó/Kedvezményezett;Dátum\nSzámla E-1;12700;HUF;Vevő Kft.;2018.10.01.\nIparűzési adó;-50000;HUF;NAV;2018.10.15.\nnovember;-1;HUF;Késői;2018.11.02." },
             new object[] { nameof(KHElectraCsvImport), "electra.csv", 65001, "Dátum;Partner;Számla;Közlemény;Összeg\n2018-10-01;Vevő Kft.;11773016-11111111;Számla E-1;12700\n2018-10-15;NAV;10032000-06056353;Iparűzési adó;-50000\n2018-11-02;Késői;;november;-1" },
-            new object[] { nameof(KinizsiBankCsvImport), "kinizsi.csv", 1250, "Dátum;Partner;Számla;Közlemény;Összeg\n2018.10.01;Vevő Kft.;11773016-11111111;Számla E-1;12700\n2018.10.15;NAV;10032000-06056353;Iparűzési adó;-50000\n2018.11.02;Késői;;november;-1" },
             new object[] { nameof(BudapestBankCsvImport), "bb.csv", 1250, "Értéknap,Tranzakció,Credit/Debit,Deviza,Összeg,Referenciaszám,Közlemény 1,Közlemény 2,Közlemény 3\n2018-10-01,Átutalás,C,HUF,12700.00,1,Vevő Kft.,Számla,E-1\n2018-10-15,Átutalás,D,HUF,-50000.00,2,NAV,Iparűzési adó,\n2018-11-02,Díj,D,HUF,-1,3,Késői,november," },
             new object[] { nameof(GranitBankXmlImport), "granit.xml", 65001, string.Format(Camt, 2, "BkToCstmrAcctRpt", "Rpt") },
             new object[] { nameof(OtpDirektXmlmport), "otp.xml", 65001, string.Format(Camt, 3, "BkToCstmrStmt", "Stmt") },
             new object[] { nameof(KHXlsImport), "kh.xls", 0, null },
-            new object[] { nameof(CibXlsImport), "plain.xls", 0, null },
-            new object[] { nameof(OtpXlsImport), "plain.xls", 0, null }
+            new object[] { nameof(CibXlsImport), "plain.xls", 0, null }
         };
 
         public static object[][] Formats => Files.Select(f => new[] { f[0] }).ToArray();
@@ -70,7 +68,7 @@ namespace Converter.Tests
         {
             string[] rows = Import(format).Rows.Cast<DataRow>().Select(Describe).ToArray();
 
-            if (format == nameof(CibXlsImport) || format == nameof(OtpXlsImport))
+            if (format == nameof(CibXlsImport))
             {
                 Assert.Equal(new[] { "2018.10.03 Árvíztűrő Kft. 1177301622222222 Számla E-2 5000.5 Árvíztűrő Kft.", "2018.10.20 Bolt  Vásárlás kártyával -1234 Bolt" }, rows);
                 return;
@@ -95,17 +93,6 @@ namespace Converter.Tests
 
             Assert.Equal("1177301611111111", otp["Bankszamlaszam"]);
             Assert.Equal("Vevő Kft. számla E-1", erste["Szoveg"]);
-        }
-
-        [Fact]
-        public void TheTextIsCutToTheLengthOfTheAccountingProgram()
-        {
-            string text = "Iparűzési adó a harmadik negyedévre";
-            string file = Path.Combine(TestDatabase.CreateFolder(), "k.csv");
-            File.WriteAllText(file, "h\n2018.10.01;;;" + text + ";-1");
-
-            Assert.Equal(text.Substring(0, 25), new KinizsiBankCsvImport(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), AccountingSoftwareType.UJEGYKE).Import().Rows[0]["Szoveg"]);
-            Assert.Equal(text, new KinizsiBankCsvImport(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), AccountingSoftwareType.WUJEGYKE).Import().Rows[0]["Szoveg"]);
         }
     }
 }

@@ -1,4 +1,5 @@
 using Converter.Bank;
+using Converter.Bank.Import;
 using Converter.Bank.View;
 using Converter.FrameworkProgram;
 using System;
@@ -6,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,115 +14,89 @@ namespace Converter.Tests
 {
     public class BankScreenTests
     {
-        /// <summary>Bank rows as the formats give them: date, partner, account, narrative, amount, text.</summary>
-        private class Rows : Bank.BankImport
-        {
-            private readonly object[][] rows;
-
-            public Rows(AccountingSoftwareType type, params object[][] rows) : base("", DateTime.MinValue, DateTime.MaxValue, type)
-            {
-                this.rows = rows;
-            }
-
-            public override DataTable Import()
-            {
-                foreach (object[] row in rows)
-                {
-                    FillBankImportDataTable((DateTime)row[0], (string)row[1], (string)row[2], (string)row[3], (double)row[4], (string)row[5]);
-                }
-                return bankImportDataTable;
-            }
-        }
-
-        private static object[] Row(string date, string partner, string account, string narrative, double amount, string text = "Banki tétel")
-        {
-            return new object[] { DateTime.Parse(date), partner, account, narrative, amount, text };
-        }
-
+        /// <summary>The bank screen that the menu item opens in the STANDARD edition, on the company folder.</summary>
         private static BankImportUserControl Screen(string companyFolder)
         {
             TestDatabase.Create();
             Database.UpdateDatabaseToVersion2();
-            Program.globalSettings.Drive = companyFolder;
-            return new BankImportUserControl(null);
+            BankImportUserControl screen;
+            Program.isFree = false;
+            try
+            {
+                screen = (BankImportUserControl)Dialogs.Open(f => f.BankImportToolStripMenuItem);
+            }
+            finally
+            {
+                Program.isFree = true;
+            }
+            Dialogs.Field<TextBox>(screen, "companyFolderTextBox").Text = companyFolder;
+            return screen;
         }
 
-        private static void Feladas(BankImportUserControl screen)
+        /// <summary>
+        /// Shows a K&amp;H Electra statement of the rows (plain layout: date;partner;account;narrative;amount)
+        /// on the screen, read by its format class as BankImportForm reads it.
+        /// </summary>
+        private static DataTable Shown(BankImportUserControl screen, AccountingSoftwareType type, params string[] rows)
         {
-            typeof(BankImportUserControl).GetMethod("FeladasButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { null, EventArgs.Empty });
+            string file = Path.Combine(TestDatabase.CreateFolder(), "electra.csv");
+            File.WriteAllLines(file, new[] { "Dátum;Partner;Számla;Közlemény;Összeg" }.Concat(rows));
+            DataTable table = new KHElectraCsvImport(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), type).Import();
+            screen.FeltoltBankImportDataGridView(table);
+            return table;
         }
 
-        private static DataTable Shown(BankImportUserControl screen, DataTable rows)
+        private static void Feladas(BankImportUserControl screen, params Action<Form>[] answers)
         {
-            screen.FeltoltBankImportDataGridView(rows);
-            return rows;
+            Dialogs.Answer(answers);
+            Dialogs.Run(screen, "FeladasButton_Click");
+        }
+
+        /// <summary>Bank importálása: the format's radio button, the file and October 2018 on BankImportForm.</summary>
+        private static void Import(BankImportUserControl screen, string radioButton, string file)
+        {
+            Dialogs.Answer(form =>
+            {
+                Dialogs.Field<RadioButton>(form, radioButton).Checked = true;
+                Dialogs.Field<TextBox>(form, "fileNameTextBox").Text = file;
+                Dialogs.Field<DateTimePicker>(form, "startDateTimePicker").Value = new DateTime(2018, 10, 1);
+                Dialogs.Field<DateTimePicker>(form, "endDateTimePicker").Value = new DateTime(2018, 10, 31);
+                Dialogs.Run(form, "ImportalasButton_Click");
+                if (form.Visible)
+                {
+                    Dialogs.Run(form, "KilepesButton_Click");
+                }
+            }, Dialogs.Result(DialogResult.OK));
+            Dialogs.Run(screen, "BankImportButton_Click");
         }
 
         [Fact]
-        public void BankRowsGetContraAccountsFromTheRulesAndBecomeFelnfAndFelnt()
+        public void AnOtpStatementGetsContraAccountsFromTheRulesAndBecomesFelnfAndFelnt()
         {
             string companyFolder = TestDatabase.CreateFolder();
             var screen = Screen(companyFolder);
-            Shown(screen, new Rows(AccountingSoftwareType.UJEGYKE,
-                Row("2018-10-02", "NAV Iparűzési Adó", "10032000-06056353", "2018 III. negyedév", -50000, "Iparűzési adó befizetés"),
-                Row("2018-10-05", "Vevő Kft.", "11773016-11111111", "Kamat jóváírás", 120)).Import());
-            Dialogs.Answer(Dialogs.Result(DialogResult.OK));
+            Import(screen, "otpCsvRadioButton", BankFormatTests.FileOf(nameof(OtpCsvImport)));
+            var rows = (DataTable)Dialogs.Field<DataGridView>(screen, "bankRowsDataGridView").DataSource;
+            Assert.Equal(new object[] { "", "4649" }, rows.Rows.Cast<DataRow>().Select(r => r["Ellenszamla"]));
+            rows.Rows[0]["Ellenszamla"] = "311";
 
-            Feladas(screen);
+            Feladas(screen, Dialogs.Result(DialogResult.OK));
 
-            Assert.Contains("Feladás elkészült!", Dialogs.Seen.Single());
+            Assert.StartsWith("Feladás elkészült!", Dialogs.Seen.Single());
             DataTable felnf = SzamlazzHuTests.ReadBack(companyFolder, "FELNF");
-            Assert.Equal(new[] { "2 1 18 10 02 Iparűzési adó befizetés", "2 2 18 10 05 Banki tétel" },
+            Assert.Equal(new[] { "2 1 18 10 01 Vevő Kft.", "2 2 18 10 15 NAV Nemzeti Adó- és Vámhi" },
                 felnf.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Where(v => v.ToString().Trim() != "").Select(v => v.ToString().Trim()))));
             DataTable felnt = SzamlazzHuTests.ReadBack(companyFolder, "FELNT");
-            Assert.Equal(new[] { "21 K 3841 50000", "21 T 4691 50000", "22 T 3841 120", "22 K 9748 120" },
+            Assert.Equal(new[] { "21 T 3841 12700", "21 K 311 12700", "22 K 3841 50000", "22 T 4649 50000" },
                 felnt.Rows.Cast<DataRow>().Select(r => $"{r["NAPLO"]}{r["SORSZAM"].ToString().Trim()} {r["TK"]} {r["FOKSZAM"].ToString().Trim()} {r["OSSZ"]}"));
-        }
-
-        private static Action<Form> ImportWithTheForm(string radioButton, string file)
-        {
-            return form =>
-            {
-                Func<string, object> field = name => typeof(BankImportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                ((RadioButton)field(radioButton)).Checked = true;
-                ((TextBox)field("fileNameTextBox")).Text = file;
-                ((DateTimePicker)field("startDateTimePicker")).Value = new DateTime(2018, 10, 1);
-                ((DateTimePicker)field("endDateTimePicker")).Value = new DateTime(2018, 10, 31);
-                Dialogs.Handler("ImportalasButton_Click")(form);
-                if (form.Visible)
-                {
-                    Dialogs.Handler("KilepesButton_Click")(form);
-                }
-            };
-        }
-
-        [Fact]
-        public void BankImportFormReadsTheChosenFormatIntoTheScreen()
-        {
-            var screen = Screen(TestDatabase.CreateFolder());
-            Dialogs.Answer(ImportWithTheForm("otpCsvRadioButton", BankFormatTests.FileOf("OtpCsvImport")), Dialogs.Result(DialogResult.OK));
-
-            using (var form = new BankImportForm(screen))
-            {
-                form.ShowDialog();
-            }
-
-            Assert.StartsWith("Banki tételek száma:", Dialogs.Seen[1]);
-            var rows = (DataTable)((DataGridView)typeof(BankImportUserControl).GetField("bankRowsDataGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen)).DataSource;
-            Assert.Equal(new object[] { 12700m, -50000m }, rows.Rows.Cast<DataRow>().Select(r => r["Osszeg"]));
-            Assert.Equal("4649", rows.Rows[1]["Ellenszamla"]);
         }
 
         [Fact]
         public void AFileOfTheWrongFormatGivesTheDialogsMessage()
         {
             var screen = Screen(TestDatabase.CreateFolder());
-            Dialogs.Answer(ImportWithTheForm("otpCsvRadioButton", BankFormatTests.FileOf("GranitBankXmlImport")), Dialogs.Result(DialogResult.OK));
 
-            using (var form = new BankImportForm(screen))
-            {
-                form.ShowDialog();
-            }
+            Import(screen, "otpCsvRadioButton", BankFormatTests.FileOf(nameof(GranitBankXmlImport)));
 
             Assert.StartsWith("Hiba:", Dialogs.Seen[1]);
         }
@@ -140,13 +114,13 @@ namespace Converter.Tests
                 new Condition() { OszlopMegnevezese = "Bankszámlaszám", Muvelet = Condition.MuveletTipusok.EGYENLO, TranzakcioTipusa = Condition.TranzakcioTipusok.JOVAIRAS, FeltetelErtek = "1177301611111111", FokonyviSzam = "4541" }
             });
 
-            DataTable rows = Shown(screen, new Rows(AccountingSoftwareType.UJEGYKE,
-                Row("2018-10-01", "Telekom Nyrt.", "", "", -100),
-                Row("2018-10-02", "Magyar Telekom", "", "", -100),
-                Row("2018-10-03", "Telekom Nyrt.", "", "", 100),
-                Row("2018-10-04", "Vevő", "", "Számla E-1/2018", 100),
-                Row("2018-10-05", "Vevő", "11773016-11111111", "", 100),
-                Row("2018-10-06", "Vevő", "11773016-111111112", "", 100)).Import());
+            DataTable rows = Shown(screen, AccountingSoftwareType.UJEGYKE,
+                "2018-10-01;Telekom Nyrt.;;;-100",
+                "2018-10-02;Magyar Telekom;;;-100",
+                "2018-10-03;Telekom Nyrt.;;;100",
+                "2018-10-04;Vevő;;Számla E-1/2018;100",
+                "2018-10-05;Vevő;11773016-11111111;;100",
+                "2018-10-06;Vevő;11773016-111111112;;100");
 
             Assert.Equal(new[] { "5211", "5299", "", "311", "4541", "" }, rows.Rows.Cast<DataRow>().Select(r => r["Ellenszamla"]));
         }
@@ -156,13 +130,30 @@ namespace Converter.Tests
         {
             string companyFolder = TestDatabase.CreateFolder();
             var screen = Screen(companyFolder);
-            Shown(screen, new Rows(AccountingSoftwareType.UJEGYKE, Row("2018-10-02", "Bolt", "", "Vásárlás", -500)).Import());
-            Dialogs.Answer(Dialogs.Result(DialogResult.OK));
+            Shown(screen, AccountingSoftwareType.UJEGYKE, "2018-10-02;Bolt;;Vásárlás;-500");
 
-            Feladas(screen);
+            Feladas(screen, Dialogs.Result(DialogResult.OK));
 
             Assert.Contains("Hiányzó ellenszámla!", Dialogs.Seen.Single());
             Assert.Empty(Directory.GetFiles(companyFolder));
+        }
+
+        [Fact]
+        public void ASecondFeladasAsksAndThenReplacesTheTransferFiles()
+        {
+            string companyFolder = TestDatabase.CreateFolder();
+            var screen = Screen(companyFolder);
+            DataTable rows = Shown(screen, AccountingSoftwareType.UJEGYKE, "2018-10-02;Bolt;;Vásárlás;-500", "2018-10-03;Bolt;;Vásárlás;-700");
+            rows.Rows[0]["Ellenszamla"] = rows.Rows[1]["Ellenszamla"] = "5211";
+            Feladas(screen, Dialogs.Result(DialogResult.OK));
+            rows.Rows[1]["NemKerulFeladasba"] = true;
+
+            Feladas(screen, Dialogs.Result(DialogResult.Yes), Dialogs.Result(DialogResult.OK));
+
+            Assert.StartsWith("Létező feladási fájlok felülírása?", Dialogs.Seen[0]);
+            Assert.StartsWith("Feladás elkészült!", Dialogs.Seen[1]);
+            Assert.Equal(new[] { "felnf.dbf", "felnt.dbf" }, Directory.GetFiles(companyFolder).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal(new object[] { 500m }, SzamlazzHuTests.ReadBack(companyFolder, "FELNT").Rows.Cast<DataRow>().Select(r => r["OSSZ"]).Distinct());
         }
 
         [Fact]
@@ -172,10 +163,9 @@ namespace Converter.Tests
             var screen = Screen(companyFolder);
             Program.globalSettings.AccountingSoftwareType = AccountingSoftwareType.WUJEGYKE;
             string text = "Negyven karakteres szöveg a bank tételhez";
-            Shown(screen, new Rows(AccountingSoftwareType.WUJEGYKE, Row("2018-10-02", "x", "", "munkabér", -10, text)).Import());
-            Dialogs.Answer(Dialogs.Result(DialogResult.OK));
+            Shown(screen, AccountingSoftwareType.WUJEGYKE, "2018-10-02;" + text + ";;munkabér;-10");
 
-            Feladas(screen);
+            Feladas(screen, Dialogs.Result(DialogResult.OK));
 
             Assert.Equal(text.Substring(0, 40), SzamlazzHuTests.ReadBack(companyFolder, "FELNF").Rows[0]["SZOVEG"]);
         }

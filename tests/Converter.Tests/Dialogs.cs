@@ -14,10 +14,14 @@ namespace Converter.Tests
     {
         public static List<string> Seen { get; } = new List<string>();
 
+        private static Timer timer;
+
         public static void Answer(params Action<Form>[] answers)
         {
+            // Answers left from dialogs that did not come (the code under test broke) go unused.
+            timer?.Stop();
             var queue = new Queue<Action<Form>>(answers);
-            var timer = new Timer() { Interval = 50 };
+            timer = new Timer() { Interval = 50 };
             Form answered = null;
             Seen.Clear();
             timer.Tick += (sender, e) =>
@@ -28,7 +32,8 @@ namespace Converter.Tests
                     return;
                 }
                 answered = form;
-                Seen.Add(form.Text + ": " + Texts(form));
+                // Mono's message box draws its text itself and keeps it in msgbox_text.
+                Seen.Add(form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) + Texts(form));
                 if (queue.Count == 1)
                 {
                     timer.Stop();
@@ -36,7 +41,19 @@ namespace Converter.Tests
                 // Answered from the message loop, so the timer goes on to answer the dialogs that the
                 // answer itself opens.
                 Action<Form> answer = queue.Dequeue();
-                form.BeginInvoke((Action)(() => answer(form)));
+                form.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        // An answer meant for another dialog: closed unanswered, so the test fails on what it checks.
+                        Seen.Add(ex.ToString());
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }));
             };
             timer.Start();
         }
@@ -55,7 +72,27 @@ namespace Converter.Tests
         /// <summary>Runs one of the dialog's own event handlers.</summary>
         public static Action<Form> Handler(string name)
         {
-            return form => form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+            return form => Run(form, name);
+        }
+
+        /// <summary>Runs one of the form's or screen's own event handlers, as its button does.</summary>
+        public static void Run(Control control, string handler)
+        {
+            control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { control, EventArgs.Empty });
+        }
+
+        /// <summary>One of the form's or screen's own controls.</summary>
+        public static T Field<T>(Control control, string name)
+        {
+            return (T)control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+        }
+
+        /// <summary>The screen that the main window's menu item opens in its cell (0, 0).</summary>
+        public static Control Open(Func<ConverterForm, ToolStripMenuItem> menuItem)
+        {
+            var converterForm = new ConverterForm();
+            menuItem(converterForm).PerformClick();
+            return converterForm.TableLayoutPanel.GetControlFromPosition(0, 0);
         }
     }
 }

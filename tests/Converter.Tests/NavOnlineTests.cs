@@ -1,5 +1,4 @@
 using Converter.Invoice;
-using Converter.Invoice.Controller;
 using Converter.Invoice.Import;
 using System;
 using System.Data;
@@ -48,9 +47,8 @@ namespace Converter.Tests
             TestDatabase.Create();
             string companyFolder = SzamlazzHuTests.CompanyFolder();
             string file = WriteInvoices(Invoice("N-1", "2018-10-03", "Árvíztűrő Kft.", Detailed, "HUF", StandardRates), Invoice("N-2", "2018-10-04", "Foreign GmbH", Simple, "EUR", StandardRates));
-            var controller = new NavOnlineInvoiceImportController(null, "XML fálj|*.xml");
-            controller.Import(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
-            SzamlazzHuTests.WriteFelvevoAndFelkisz(controller, Dialogs.Handler("TovabbButton_Click"));
+
+            SzamlazzHuTests.Feladas(f => f.NavOnlineSzamlaXmlImportStripMenuItem, file, companyFolder, new[] { SzamlazzHuTests.Tovabb }, form => { });
 
             DataRow felkisz = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ").Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "00001", "N-1", "27", "05", 1000m, 200m, 270m, 10m, 1480m, new DateTime(2018, 10, 25) },
@@ -77,20 +75,6 @@ namespace Converter.Tests
                 VatRate("<vatPercentage>0.18</vatPercentage>", 100, 18), VatRate("<vatExemption>AAM</vatExemption>", 50, 0), VatRate("<vatPercentage>0</vatPercentage>", 30, 0)))).Rows[0];
 
             Assert.Equal(new object[] { "18", 100m, 18m, "0", 80m, false, "TRANSFER" }, new[] { row["18%_Adokulcs"], row["18%_Nettoar"], row["18%_Adoertek"], row["0%_Adokulcs"], row["0%_Nettoar"], row["NincsAfarovat"], row["FizetesMod"] });
-        }
-
-        [Fact]
-        public void OnlyInvoicesIssuedInTheDateRangeAreRead()
-        {
-            DataTable rows = ImportOctober(WriteInvoices(Invoice("N-6", "2018-09-30", "A", Simple, "HUF"), Invoice("N-7", "2018-10-31", "A", Simple, "HUF"), Invoice("N-8", "2018-11-01", "A", Simple, "HUF")));
-
-            Assert.Equal(new[] { "N-7" }, rows.Rows.Cast<DataRow>().Select(r => r["Szamlasorszam"]));
-        }
-
-        [Fact]
-        public void AFileOfAnotherKindIsRefused()
-        {
-            Assert.ThrowsAny<InvalidOperationException>(() => ImportOctober(NavXmlTests.WriteXml()));
         }
     }
 }

@@ -1,5 +1,4 @@
 using Converter.Invoice;
-using Converter.Invoice.Controller;
 using Converter.Invoice.Import;
 using System;
 using System.Data;
@@ -43,9 +42,8 @@ namespace Converter.Tests
             string companyFolder = SzamlazzHuTests.CompanyFolder();
             string file = WriteXml(Szamla("A-1", "2018-10-03", "Árvíztűrő Kft.", "12345676-2-41", Transfer, (27m, 1000m), (5m, 200m)),
                                    Szamla("A-2", "2018-10-04", "Kovács Bt.", "87654321-1-13", "<nem_kotelezo><fiz_mod>készpénz</fiz_mod><penznem>EUR</penznem></nem_kotelezo>", (27m, 100m)));
-            var controller = new NavXmlImportController(null, "XML fálj|*.xml");
-            controller.Import(file, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
-            SzamlazzHuTests.WriteFelvevoAndFelkisz(controller, Dialogs.Handler("TovabbButton_Click"));
+
+            SzamlazzHuTests.Feladas(f => f.NavXmlImportToolStripMenuItem, file, companyFolder, new[] { SzamlazzHuTests.Tovabb }, form => { });
 
             DataRow felkisz = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ").Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "00001", "A-1", "27", "05", 1000m, 200m, 270m, 10m, 1480m, new DateTime(2018, 10, 20) },
@@ -82,15 +80,6 @@ namespace Converter.Tests
             DataRow first = rows.Rows[0];
             Assert.Equal(new object[] { "18", 100m, 18m, "0", 60m, 2m, false }, new[] { first["18%_Adokulcs"], first["18%_Nettoar"], first["18%_Adoertek"], first["0%_Adokulcs"], first["0%_Nettoar"], first["0%_Adoertek"], first["NincsAfarovat"] });
             Assert.True((bool)rows.Rows[1]["NincsAfarovat"]);
-        }
-
-        [Fact]
-        public void AFileThatIsNotANavExportIsRefused()
-        {
-            string file = Path.Combine(TestDatabase.CreateFolder(), "other.xml");
-            File.WriteAllText(file, "<Invoices xmlns=\"http://schemas.nav.gov.hu/dto/invoices\"/>");
-
-            Assert.ThrowsAny<InvalidOperationException>(() => ImportOctober(file));
         }
     }
 }

@@ -2,7 +2,6 @@ using Converter.FrameworkProgram.View;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,11 +9,6 @@ namespace Converter.Tests
 {
     public class RegistrationTests
     {
-        private static T Field<T>(Form form, string name)
-        {
-            return (T)typeof(RegistrationForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         private static void Register(Action<RegistrationForm> answer, params Action<Form>[] messages)
         {
             Program.ProgramOwner = new ProgramTulajdonos();
@@ -26,17 +20,17 @@ namespace Converter.Tests
         }
 
         [Fact]
-        public void AValidCompanyGetsARequestCodeAndEveryActivationCodeIsRefused()
+        public void AValidCompanyGetsARequestCodeThatIsRefusedAsAnActivationCode()
         {
             string requestCode = null;
             bool fsDatBefore = File.Exists(Seged.CreateFsDatPath());
             Register(form =>
             {
-                Field<TextBox>(form, "companyNameTextBox").Text = "Árvíztűrő Kft.";
-                Field<TextBox>(form, "taxNumberTextBox").Text = "12345676-2-41";
+                Dialogs.Field<TextBox>(form, "companyNameTextBox").Text = "Árvíztűrő Kft.";
+                Dialogs.Field<TextBox>(form, "taxNumberTextBox").Text = "12345676-2-41";
                 Dialogs.Handler("RequestCodeButton_Click")(form);
-                requestCode = Field<TextBox>(form, "requestCodeTextBox").Text;
-                Field<TextBox>(form, "activationCodeTextBox").Text = requestCode;
+                requestCode = Dialogs.Field<TextBox>(form, "requestCodeTextBox").Text;
+                Dialogs.Field<TextBox>(form, "activationCodeTextBox").Text = requestCode;
                 Dialogs.Handler("ActivationButton_Click")(form);
             }, Dialogs.Result(DialogResult.OK));
 
@@ -52,10 +46,10 @@ namespace Converter.Tests
             string requestCode = null;
             Register(form =>
             {
-                Field<TextBox>(form, "companyNameTextBox").Text = "Árvíztűrő Kft.";
-                Field<TextBox>(form, "taxNumberTextBox").Text = "12345677-2-41";
+                Dialogs.Field<TextBox>(form, "companyNameTextBox").Text = "Árvíztűrő Kft.";
+                Dialogs.Field<TextBox>(form, "taxNumberTextBox").Text = "12345677-2-41";
                 Dialogs.Handler("RequestCodeButton_Click")(form);
-                requestCode = Field<TextBox>(form, "requestCodeTextBox").Text;
+                requestCode = Dialogs.Field<TextBox>(form, "requestCodeTextBox").Text;
             }, Dialogs.Result(DialogResult.OK));
 
             Assert.Equal("", requestCode);

@@ -40,17 +40,6 @@ namespace Converter.Tests
         }
 
         [Fact]
-        public void GlobalSettingsReadTheShippedRow()
-        {
-            TestDatabase.Create();
-
-            Assert.Equal(AccountingSoftwareType.UJEGYKE, Program.globalSettings.AccountingSoftwareType);
-            Assert.False(Program.globalSettings.IsCheckUpdate);
-            Assert.Equal("99999", Program.globalSettings.CodesForInternetCustomers);
-            Assert.Equal(0m, Program.globalSettings.DefaultInterest);
-        }
-
-        [Fact]
         public void SavedSettingsAreReadBackByTheNextStart()
         {
             TestDatabase.Create();

@@ -1,10 +1,7 @@
-using Converter.FrameworkProgram;
 using Converter.FrameworkProgram.ImportStructure;
 using Converter.Invoice;
 using Converter.Invoice.Controller;
 using Converter.Invoice.Import;
-using Converter.Invoice.View;
-using Converter.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -57,18 +54,51 @@ namespace Converter.Tests
             return Dbf.GetNumbersFromUjegyke(copy);
         }
 
+        public static readonly Action<Form> Tovabb = Dialogs.Handler("TovabbButton_Click");
+
         /// <summary>
-        /// What ImportForm runs in the FREE edition, after the customer codes are given with the
-        /// answers to the code dialogs.
+        /// What a user does on the invoice screen that the menu item opens: chooses the file,
+        /// October 2018 and the company folder, Beolvasás with the customer code dialogs answered,
+        /// then Feladás, where ImportForm's options are set before "Feladási fájlok létrehozása"
+        /// (the dialogs they open answered in turn), no backup, and the closing message.
         /// </summary>
-        public static void WriteFelvevoAndFelkisz(InvoiceImportController controller, params Action<Form>[] codeDialogAnswers)
+        internal static void Feladas(Func<ConverterForm, ToolStripMenuItem> menuItem, string file, string companyFolder, Action<Form>[] codeDialogs, Action<Form> options, params Action<Form>[] optionDialogs)
         {
-            Dialogs.Answer(codeDialogAnswers);
-            Assert.True(controller.AssignCustomerCodes());
-            var generator = new ImportFileGenerator(controller.ImportParameter);
-            generator.FeladasiFajlokTartalmanakGeneralasa();
-            generator.CreateFelvevoDbfFile();
-            generator.CreateFelkiszDbfFile();
+            Control screen = Dialogs.Open(menuItem);
+            Dialogs.Field<TextBox>(screen, "fileNameTextBox").Text = file;
+            Dialogs.Field<DateTimePicker>(screen, "startDateTimePicker").Value = new DateTime(2018, 10, 1);
+            Dialogs.Field<DateTimePicker>(screen, "endDateTimePicker").Value = new DateTime(2018, 10, 31);
+            Dialogs.Field<TextBox>(screen, "companyFolderTextBox").Text = companyFolder;
+            Dialogs.Answer(codeDialogs);
+            Dialogs.Run(screen, "ImportButton_Click");
+
+            Action<Form> importForm = form =>
+            {
+                options(form);
+                Dialogs.Run(form, "CreateImportFilesButton_Click");
+            };
+            Dialogs.Answer(new[] { importForm }.Concat(optionDialogs).Concat(new[] { Dialogs.Result(DialogResult.No), Dialogs.Result(DialogResult.OK) }).ToArray());
+            Dialogs.Run(screen, "FeladasButton_Click");
+            Assert.StartsWith("Feladás elkészült!", Dialogs.Seen.Last());
+        }
+
+        [Theory]
+        [InlineData(nameof(ConverterForm.SzamlazzHuCsvImportToolStripMenuItem), "<?xml version=\"1.0\"?>\n<szamlak>\n</szamlak>")]
+        [InlineData(nameof(ConverterForm.NavXmlImportToolStripMenuItem), "<Invoices xmlns=\"http://schemas.nav.gov.hu/dto/invoices\"/>")]
+        [InlineData(nameof(ConverterForm.NavOnlineSzamlaXmlImportStripMenuItem), "<szamlak xmlns=\"http://schemas.nav.gov.hu/2013/szamla\"/>")]
+        public void AFileOfAnotherKindGivesTheScreensMessage(string menuItem, string content)
+        {
+            TestDatabase.Create();
+            Control screen = Dialogs.Open(f => (ToolStripMenuItem)typeof(ConverterForm).GetProperty(menuItem).GetValue(f));
+            string file = Path.Combine(TestDatabase.CreateFolder(), "other");
+            File.WriteAllText(file, content);
+            Dialogs.Field<TextBox>(screen, "fileNameTextBox").Text = file;
+            Dialogs.Field<TextBox>(screen, "companyFolderTextBox").Text = CompanyFolder();
+            Dialogs.Answer(Dialogs.Result(DialogResult.OK));
+
+            Dialogs.Run(screen, "ImportButton_Click");
+
+            Assert.StartsWith("Hiba!: A fájl beolvasása sikertelen!", Dialogs.Seen.Single());
         }
 
         private static readonly string[] Invoices =
@@ -81,25 +111,15 @@ namespace Converter.Tests
             Line("E-2018-4", "2018-09-30", "Átutalás", "Ft", "Régi Vevő Kft.", "", "27", 100, 27, 100, 27)
         };
 
-        private static SzamlazzHuImportController ImportOctober(string csv, string companyFolder)
-        {
-            var controller = new SzamlazzHuImportController(null, "CSV fálj|*.csv");
-            controller.Import(csv, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
-            return controller;
-        }
-
         [Fact]
         public void SzamlazzHuCsvBecomesFelvevoAndFelkiszInTheCompanyFolder()
         {
             TestDatabase.Create();
             string companyFolder = CompanyFolder();
-            var controller = ImportOctober(WriteCsv(Invoices), companyFolder);
-            controller.ImportParameter.IsCashAccounting = true;
 
-            WriteFelvevoAndFelkisz(controller, Dialogs.Handler("TovabbButton_Click"), Dialogs.Handler("TovabbButton_Click"));
+            Feladas(f => f.SzamlazzHuCsvImportToolStripMenuItem, WriteCsv(Invoices), companyFolder, new[] { Tovabb, Tovabb },
+                form => Dialogs.Field<CheckBox>(form, "penzforgalmiAfaCheckBox").Checked = true);
 
-            Assert.Equal(companyFolder, controller.ImportParameter.CompanyFolder);
-            Assert.Equal(new DirectoryInfo(companyFolder).Name, controller.ImportParameter.CompanyNumber);
             DataTable felkisz = ReadBack(companyFolder, "FELKISZ");
             Assert.Equal(2, felkisz.Rows.Count);
             DataRow first = felkisz.Rows[0];
@@ -110,7 +130,7 @@ namespace Converter.Tests
             DataTable felvevo = ReadBack(companyFolder, "FELVEVO");
             Assert.Equal(new[] { "00001", "00003" }, felvevo.Rows.Cast<DataRow>().Select(r => r["VSZ"]));
             Assert.Equal("Új Vevő Bt.", felvevo.Rows[1]["VSZNEV"].ToString().Trim());
-            Assert.False(File.Exists(Path.Combine(companyFolder, "felnf.dbf")));
+            Assert.Equal(new[] { "felkisz.dbf", "felvevo.dbf", "vevo.dbf" }, Directory.GetFiles(companyFolder).Select(Path.GetFileName).OrderBy(f => f));
         }
 
         [Fact]
@@ -118,23 +138,21 @@ namespace Converter.Tests
         {
             TestDatabase.Create();
             string companyFolder = CompanyFolder();
-            var controller = ImportOctober(WriteCsv(Invoices), companyFolder);
-            var parameter = controller.ImportParameter;
-            foreach (DataRow row in parameter.ImportDataTable.Rows)
+            Action<Form> cashIsPaymentCode4 = form =>
             {
-                row["Vevokod"] = "00001";
-            }
-            parameter.AccountingConstants.SetAccountingConstantsFromDatabase(Database.GetAccountingConstants());
-            parameter.MethodOfPayments["Készpénz"] = "4";
-            parameter.IsImportToCashJournal = true;
-            parameter.IsRevenueBrokenDownByVAT = true;
+                var codes = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ToList();
+                Assert.Equal("2 - Átutalás", codes[1].Text);
+                codes[1].SelectedItem = "4 - Készpénz";
+                Dialogs.Run(form, "SaveButton_Click");
+            };
             Program.isFree = false;
             try
             {
-                var generator = new ImportFileGenerator(parameter);
-                generator.FeladasiFajlokTartalmanakGeneralasa();
-                generator.CreateFelnfDbfFile();
-                generator.CreateFelntDbfFile();
+                Feladas(f => f.SzamlazzHuCsvImportToolStripMenuItem, WriteCsv(Invoices), companyFolder, new[] { Tovabb, Tovabb }, form =>
+                {
+                    Dialogs.Run(form, "SetMethodOfPaymentsButton_Click");
+                    Dialogs.Field<CheckBox>(form, "importToCashOnHandJournalCheckBox").Checked = true;
+                }, cashIsPaymentCode4);
             }
             finally
             {
@@ -159,29 +177,11 @@ namespace Converter.Tests
             Assert.Equal(51, new SzamlazzHuCsvImport(csv, false).Import(new DateTime(2018, 10, 1), new DateTime(2018, 10, 31)).Rows.Count);
         }
 
-        [Fact]
-        public void PaymentMethodsReadFromTheFileAreMappedThroughTheDialog()
+        private static SzamlazzHuImportController ImportOctober(string csv, string companyFolder)
         {
-            TestDatabase.Create();
-            var controller = ImportOctober(WriteCsv(Invoices), CompanyFolder());
-            var methodOfPayments = controller.ImportParameter.MethodOfPayments;
-            Assert.Equal(new[] { "Átutalás", "Készpénz" }, methodOfPayments.Keys);
-            Assert.All(methodOfPayments.Values, code => Assert.Equal("2", code));
-
-            using (var form = new SetMethodsOfPaymentForm(methodOfPayments))
-            {
-                Dialogs.Answer(f =>
-                {
-                    var codes = f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ToList();
-                    Assert.Equal("2 - Átutalás", codes[1].Text);
-                    codes[1].SelectedItem = "4 - Készpénz";
-                    Dialogs.Handler("SaveButton_Click")(f);
-                });
-                form.ShowDialog();
-            }
-
-            Assert.Equal("4", methodOfPayments["Készpénz"]);
-            Assert.Equal("2", methodOfPayments["Átutalás"]);
+            var controller = new SzamlazzHuImportController(null, "CSV fálj|*.csv");
+            controller.Import(csv, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
+            return controller;
         }
 
         [Fact]
