@@ -439,7 +439,7 @@ namespace Converter
 
 		private void ManualToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			string manualURL = "https://www.vendor.example/konverter/2018/konverter_2018_kezelesi_leiras.pdf";
+			string manualURL = "https://www.vendor.example/konverter/" + Program.YEAR + "/konverter_" + Program.YEAR + "_kezelesi_leiras.pdf";
 			try
 			{
 				//Weboldal megnyitása

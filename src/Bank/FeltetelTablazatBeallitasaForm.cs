@@ -176,10 +176,10 @@ namespace Converter.Bank
                 SorMozgatasaLe();
             }
 
-            // Every key is marked handled, so none reaches the grid's default handling; after a
-            // swap, the arrow keys therefore do not also move the current cell. The form still
-            // sees keys first because KeyPreview is on.
-            e.Handled = true;
+            // The two arrow keys are marked handled, so they do not reach the grid's default
+            // handling and do not also move the current cell after a swap; every other key does.
+            // The form still sees keys first because KeyPreview is on.
+            e.Handled = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
         }
 
         /// <summary>
@@ -321,8 +321,8 @@ namespace Converter.Bank
                     OszlopMegnevezese = row.Cells[GlobalStrings.COLUMN_NAME].Value.ToString(),
                     Muvelet = muvelet,
                     TranzakcioTipusa = tranzakcioTipus,
-                    FeltetelErtek = row.Cells[GlobalStrings.CONDITION_COLUMN_NAME].Value.ToString(),
-                    FokonyviSzam = row.Cells[GlobalStrings.LEDGER_ACCOUNT_COLUMN_NAME].Value.ToString()
+                    FeltetelErtek = Convert.ToString(row.Cells[GlobalStrings.CONDITION_COLUMN_NAME].Value),
+                    FokonyviSzam = Convert.ToString(row.Cells[GlobalStrings.LEDGER_ACCOUNT_COLUMN_NAME].Value)
                 });
             }
 
@@ -423,9 +423,9 @@ namespace Converter.Bank
         /// <param name="e">Az esemény argumentuma</param>
         private void FeltetelTablazatBeallitasaForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Cancels every close request, so the window can close only through Save or Exit,
+            // Cancels a user's close request, so the window can close only through Save or Exit,
             // which detach this handler first. The control box is hidden as well.
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         /// <summary>

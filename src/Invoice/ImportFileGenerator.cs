@@ -178,17 +178,15 @@ namespace Converter.Invoice
         }
 
         /// <summary>
-        /// Payment code "2" is the default used when no payment-method mapping is configured.
+        /// Payment code "2" is the default used when the invoice's payment method is not in the
+        /// payment-method mapping, such as an invoice without a payment method.
         /// </summary>
         private void GenerateFelkiszDbfContent(InvoiceImportDataTableRow konyvelendoSor)
         {
             string fizettAzUtanSem = "2";
 
-            if (importParameter.MethodOfPayments.Count != 0)
+            if (importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayMent))
             {
-                // This indexer runs only when the mapping has entries. A payment method missing
-                // from a non-empty mapping then goes through the indexer, which for a dictionary
-                // throws.
                 fizettAzUtanSem = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent];
             }
 
@@ -229,11 +227,11 @@ namespace Converter.Invoice
 
             importParameter.GeneraltFeladas.FelnfLista.Add(tempFelnf);
 
-            // A second header goes to the cash journal only when that option is on, a mapping
-            // exists, the gross total is non-zero and the mapped payment code is "4". Because of
-            // the short-circuit, the indexer is never reached when the mapping is empty.
+            // A second header goes to the cash journal only when that option is on, the invoice's
+            // payment method is mapped, the gross total is non-zero and the mapped payment code is
+            // "4". Because of the short-circuit, the indexer is never reached for an unmapped one.
             if (importParameter.IsImportToCashJournal
-                && importParameter.MethodOfPayments.Count != 0
+                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayMent)
                 && konyvelendoSor.GrossTotal != 0
                 && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent] == "4")
             {
@@ -270,7 +268,7 @@ namespace Converter.Invoice
             importParameter.GeneraltFeladas.WFelnfLista.Add(tempFelnf);
 
             if (importParameter.IsImportToCashJournal
-                && importParameter.MethodOfPayments.Count != 0
+                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayMent)
                 && konyvelendoSor.GrossTotal != 0
                 && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent] == "4")
             {

@@ -53,7 +53,7 @@ namespace Converter.Invoice
             NetTotal = row.Field<decimal>(GlobalStrings.NET_TOTAL_COLUMN_NAME);
             VatTotal = row.Field<decimal>(GlobalStrings.VAT_TOTAL_COLUMN_NAME);
             GrossTotal = row.Field<decimal>(GlobalStrings.GROSS_TOTAL_COLUMN_NAME);
-            MethodOfPayMent = row.Field<string>(GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME);
+            MethodOfPayMent = row.Field<string>(GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME) ?? "";
             Temp = row.Field<string>(GlobalStrings.TEMP_COLUMN_NAME);
         }
 

@@ -70,8 +70,8 @@ namespace Converter.Invoice
         public VevokodBeallitasaForm(DataTable szamlak, DataTable vevok, string cegnev, string kiosztandoVevokod)
         {
             // DataTable.Select expressions quote strings with single quotes, so embedded quotes in
-            // the company name are doubled. The invoice grid is filled from this array in the same
-            // order, and TovabbButton_Click relies on grid row index equalling the array index.
+            // the company name are doubled. The invoice grid is filled from this array, and each
+            // grid row keeps its invoice in its Tag, so sorting the grid keeps them paired.
             szurtSzamlaLista = szamlak.Select(String.Format("Cegnev='{0}' AND Vevokod='' AND NemKerulFeladasba = false", cegnev.Replace("'", "''")));
             szurtVevoLista = vevok.Select(String.Format("vsznev='{0}'", cegnev.Replace("'", "''")));
             this.vevok = vevok;
@@ -96,7 +96,7 @@ namespace Converter.Invoice
             {
                 // Values follow the grid's column order, and the leading true ticks every invoice
                 // by default.
-                szurtSzamlaListaDataGridView.Rows.Add(true, sor["Szamlasorszam"].ToString(), sor["Cegnev"].ToString(), sor["Iranyitoszam"].ToString(), sor["Telepules"].ToString(), sor["KozteruletNeve"].ToString(), sor["KozteruletJellege"].ToString(), sor["Hazszam"].ToString());
+                szurtSzamlaListaDataGridView.Rows[szurtSzamlaListaDataGridView.Rows.Add(true, sor["Szamlasorszam"].ToString(), sor["Cegnev"].ToString(), sor["Iranyitoszam"].ToString(), sor["Telepules"].ToString(), sor["KozteruletNeve"].ToString(), sor["KozteruletJellege"].ToString(), sor["Hazszam"].ToString())].Tag = sor;
             }
             foreach (DataRow sor in szurtVevoLista)
             {
@@ -177,7 +177,7 @@ namespace Converter.Invoice
                     {
                         // Select returns rows of the caller's szamlak table, so this writes the
                         // code straight into that table.
-                        szurtSzamlaLista[szamlasor.Index]["Vevokod"] = valasztottVevokod;
+                        ((DataRow)szamlasor.Tag)["Vevokod"] = valasztottVevokod;
                     }
                 }
                 UjVevokodKepzese = false;
@@ -188,7 +188,7 @@ namespace Converter.Invoice
                 {
                     if ((Boolean)szamlasor.Cells[0].Value)
                     {
-                        szurtSzamlaLista[szamlasor.Index]["Vevokod"] = kiosztandoVevokod;
+                        ((DataRow)szamlasor.Tag)["Vevokod"] = kiosztandoVevokod;
                     }
                 }
                 
@@ -199,7 +199,7 @@ namespace Converter.Invoice
                     DataGridViewRow szamlasor = szurtSzamlaListaDataGridView.Rows[i];
                     if ((Boolean)szamlasor.Cells["SzamlaKivalasztva"].Value)
                     {
-                        DataRow vevo = szurtSzamlaLista[szamlasor.Index];
+                        DataRow vevo = (DataRow)szamlasor.Tag;
                         // Values are positional and must follow the column order of the vevok
                         // table.
                         vevok.Rows.Add(
@@ -261,12 +261,12 @@ namespace Converter.Invoice
         }
         /// <summary>
         /// With ControlBox off, this keeps Alt+F4 and similar closes from dismissing the dialog
-        /// without one of the three choices.
+        /// without one of the three choices; Windows shutdown and the like are not refused.
         /// </summary>
         private void VevokodBeallitasaForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             //A felhasználóval ne lehessen bezárni
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         protected override void Dispose(bool disposing)

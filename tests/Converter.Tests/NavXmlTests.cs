@@ -41,11 +41,15 @@ namespace Converter.Tests
             TestDatabase.Create();
             string companyFolder = SzamlazzHuTests.CompanyFolder();
             string file = WriteXml(Szamla("A-1", "2018-10-03", "Árvíztűrő Kft.", "12345676-2-41", Transfer, (27m, 1000m), (5m, 200m)),
-                                   Szamla("A-2", "2018-10-04", "Kovács Bt.", "87654321-1-13", "<nem_kotelezo><fiz_mod>készpénz</fiz_mod><penznem>EUR</penznem></nem_kotelezo>", (27m, 100m)));
+                                   Szamla("A-2", "2018-10-04", "Kovács Bt.", "87654321-1-13", "<nem_kotelezo><fiz_mod>készpénz</fiz_mod><penznem>EUR</penznem></nem_kotelezo>", (27m, 100m)),
+                                   Szamla("A-6", "2018-10-05", "Árvíztűrő Kft.", "12345676-2-41", "", (27m, 100m)));
 
             SzamlazzHuTests.Feladas(f => f.NavXmlImportToolStripMenuItem, file, companyFolder, new[] { SzamlazzHuTests.Tovabb }, form => { });
 
-            DataRow felkisz = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ").Rows.Cast<DataRow>().Single();
+            DataTable felkiszRows = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ");
+            // An invoice without a payment method is a transfer.
+            Assert.Equal(new object[] { "A-6", "2" }, new[] { felkiszRows.Rows[1]["AZON"].ToString().Trim(), felkiszRows.Rows[1]["FIZMOD"] });
+            DataRow felkisz = felkiszRows.Rows[0];
             Assert.Equal(new object[] { "00001", "A-1", "27", "05", 1000m, 200m, 270m, 10m, 1480m, new DateTime(2018, 10, 20) },
                 new[] { felkisz["VSZ"], felkisz["AZON"].ToString().Trim(), felkisz["AFAKOD1"], felkisz["AFAKOD3"], felkisz["ALAP1"], felkisz["ALAP3"], felkisz["AFA1"], felkisz["AFA3"], felkisz["VEGOSSZ"], felkisz["ESEDAT"] });
             DataRow felvevo = SzamlazzHuTests.ReadBack(companyFolder, "FELVEVO").Rows.Cast<DataRow>().Single();

@@ -76,6 +76,11 @@ namespace Converter.Tests
             {
                 options(form);
                 Dialogs.Run(form, "CreateImportFilesButton_Click");
+                if (form.Visible)
+                {
+                    // The files were not made: Mégse, so the test fails instead of waiting.
+                    Dialogs.Run(form, "CancelButton_Click");
+                }
             };
             Dialogs.Answer(new[] { importForm }.Concat(optionDialogs).Concat(new[] { Dialogs.Result(DialogResult.No), Dialogs.Result(DialogResult.OK) }).ToArray());
             Dialogs.Run(screen, "FeladasButton_Click");
@@ -111,26 +116,75 @@ namespace Converter.Tests
             Line("E-2018-4", "2018-09-30", "Átutalás", "Ft", "Régi Vevő Kft.", "", "27", 100, 27, 100, 27)
         };
 
+        /// <summary>An invoice without a payment method whose gross total is 1 more than its lines (a free 0% line too).</summary>
+        private static readonly string[] NoPaymentMethodAndRounding =
+        {
+            Line("E-2018-5", "2018-10-07", "", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "27", 1000, 270, 1000, 271),
+            Line("E-2018-5", "2018-10-07", "", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "0", 0, 0, 1000, 271)
+        };
+
+        private static readonly Action<Form> CashIsPaymentCode4 = form =>
+        {
+            var codes = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ToList();
+            Assert.Equal("2 - Átutalás", codes[1].Text);
+            codes[1].SelectedItem = "4 - Készpénz";
+            Dialogs.Run(form, "SaveButton_Click");
+        };
+
         [Fact]
         public void SzamlazzHuCsvBecomesFelvevoAndFelkiszInTheCompanyFolder()
         {
             TestDatabase.Create();
             string companyFolder = CompanyFolder();
 
-            Feladas(f => f.SzamlazzHuCsvImportToolStripMenuItem, WriteCsv(Invoices), companyFolder, new[] { Tovabb, Tovabb },
-                form => Dialogs.Field<CheckBox>(form, "penzforgalmiAfaCheckBox").Checked = true);
+            // The first try finds the company folder unreachable; the second goes through.
+            Feladas(f => f.SzamlazzHuCsvImportToolStripMenuItem, WriteCsv(Invoices.Concat(NoPaymentMethodAndRounding).ToArray()), companyFolder, new[] { Tovabb, Tovabb }, form =>
+            {
+                Dialogs.Field<CheckBox>(form, "penzforgalmiAfaCheckBox").Checked = true;
+                Directory.Move(companyFolder, companyFolder + "_");
+                Dialogs.Run(form, "CreateImportFilesButton_Click");
+                Directory.Move(companyFolder + "_", companyFolder);
+            }, Dialogs.Result(DialogResult.No), Dialogs.Result(DialogResult.OK));
 
+            Assert.StartsWith("Hiba!: A feladási fájlokat nem sikerült létrehozni!", Dialogs.Seen[2]);
             DataTable felkisz = ReadBack(companyFolder, "FELKISZ");
-            Assert.Equal(2, felkisz.Rows.Count);
+            Assert.Equal(3, felkisz.Rows.Count);
             DataRow first = felkisz.Rows[0];
             Assert.Equal(new object[] { "1800001", "00001", "E-2018-1", "27", "05", 1000m, 500m, 270m, 25m, 1795m, new DateTime(2018, 10, 10) },
                 new[] { first["SZAMLA"].ToString().Trim(), first["VSZ"], first["AZON"].ToString().Trim(), first["AFAKOD1"], first["AFAKOD3"], first["ALAP1"], first["ALAP3"], first["AFA1"], first["AFA3"], first["VEGOSSZ"], first["ESEDAT"] });
             Assert.Equal(new[] { "07", "05" }, new[] { first["AFAGYKOD1"], first["AFAGYKOD3"] });
             Assert.Equal(new object[] { "1800002", "00003", 2540m }, new[] { felkisz.Rows[1]["SZAMLA"].ToString().Trim(), felkisz.Rows[1]["VSZ"], felkisz.Rows[1]["VEGOSSZ"] });
+            // The rounding takes the free 0% slot as exempt, with no cash-accounting code; no payment method is transfer.
+            DataRow third = felkisz.Rows[2];
+            Assert.Equal(new object[] { "00001", 1m, "ME", "", "07", "2", 1271m },
+                new[] { third["VSZ"], third["ALAP4"], third["AFAKOD4"].ToString().Trim(), third["AFAGYKOD4"].ToString().Trim(), third["AFAGYKOD1"], third["FIZMOD"], third["VEGOSSZ"] });
             DataTable felvevo = ReadBack(companyFolder, "FELVEVO");
-            Assert.Equal(new[] { "00001", "00003" }, felvevo.Rows.Cast<DataRow>().Select(r => r["VSZ"]));
-            Assert.Equal("Új Vevő Bt.", felvevo.Rows[1]["VSZNEV"].ToString().Trim());
+            Assert.Equal(new[] { "00003", "00001" }, felvevo.Rows.Cast<DataRow>().Select(r => r["VSZ"]));
+            Assert.Equal("Új Vevő Bt.", felvevo.Rows[0]["VSZNEV"].ToString().Trim());
             Assert.Equal(new[] { "felkisz.dbf", "felvevo.dbf", "vevo.dbf" }, Directory.GetFiles(companyFolder).Select(Path.GetFileName).OrderBy(f => f));
+        }
+
+        /// <summary>
+        /// Feladás of the invoices in the STANDARD edition, with Készpénz mapped to code 4 and the
+        /// cash journal ticked; returns the FELNT lines as journal, number, side, account and amount.
+        /// </summary>
+        private static List<string> StandardFeladas(string companyFolder, string[] invoices, Action<Form> options)
+        {
+            Program.isFree = false;
+            try
+            {
+                Feladas(f => f.SzamlazzHuCsvImportToolStripMenuItem, WriteCsv(invoices), companyFolder, new[] { Tovabb, Tovabb }, form =>
+                {
+                    Dialogs.Run(form, "SetMethodOfPaymentsButton_Click");
+                    Dialogs.Field<CheckBox>(form, "importToCashOnHandJournalCheckBox").Checked = true;
+                    options(form);
+                }, CashIsPaymentCode4);
+            }
+            finally
+            {
+                Program.isFree = true;
+            }
+            return ReadBack(companyFolder, "FELNT").Rows.Cast<DataRow>().Select(r => $"{r["NAPLO"]}{r["SORSZAM"].ToString().Trim()} {r["TK"]} {r["FOKSZAM"].ToString().Trim()} {r["OSSZ"]}").ToList();
         }
 
         [Fact]
@@ -138,33 +192,24 @@ namespace Converter.Tests
         {
             TestDatabase.Create();
             string companyFolder = CompanyFolder();
-            Action<Form> cashIsPaymentCode4 = form =>
-            {
-                var codes = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ToList();
-                Assert.Equal("2 - Átutalás", codes[1].Text);
-                codes[1].SelectedItem = "4 - Készpénz";
-                Dialogs.Run(form, "SaveButton_Click");
-            };
-            Program.isFree = false;
-            try
-            {
-                Feladas(f => f.SzamlazzHuCsvImportToolStripMenuItem, WriteCsv(Invoices), companyFolder, new[] { Tovabb, Tovabb }, form =>
-                {
-                    Dialogs.Run(form, "SetMethodOfPaymentsButton_Click");
-                    Dialogs.Field<CheckBox>(form, "importToCashOnHandJournalCheckBox").Checked = true;
-                }, cashIsPaymentCode4);
-            }
-            finally
-            {
-                Program.isFree = true;
-            }
+
+            var lines = StandardFeladas(companyFolder, Invoices, form => { });
 
             DataTable felnf = ReadBack(companyFolder, "FELNF");
             Assert.Equal(new[] { "3 1", "3 2", "1 1" }, felnf.Rows.Cast<DataRow>().Select(r => r["NAPLO"] + " " + r["SORSZAM"].ToString().Trim()));
-            DataTable felnt = ReadBack(companyFolder, "FELNT");
-            var lines = felnt.Rows.Cast<DataRow>().Select(r => $"{r["NAPLO"]}{r["SORSZAM"].ToString().Trim()} {r["TK"]} {r["FOKSZAM"].ToString().Trim()} {r["OSSZ"]}").ToList();
             Assert.Equal(new[] { "31 T 311 1795", "31 K 911 1000", "31 K 4671 270", "31 K 913 500", "31 K 4673 25",
                                  "32 T 311 2540", "32 K 911 2000", "32 K 4671 540", "11 T 381 2540", "11 K 311 2540" }, lines);
+        }
+
+        [Fact]
+        public void RevenueByPaymentMethodTakesAnInvoiceWithoutPaymentMethodAsTransfer()
+        {
+            TestDatabase.Create();
+
+            var lines = StandardFeladas(CompanyFolder(), Invoices.Concat(NoPaymentMethodAndRounding).ToArray(),
+                form => Dialogs.Field<RadioButton>(form, "revenueBrokenDownByMethodOfPaymentsRadioButton").Checked = true);
+
+            Assert.Equal(new[] { "33 T 311 1271", "33 K 911 1000", "33 K 467 270", "33 K 911 0", "33 K 9891 1" }, lines.Where(l => l.StartsWith("33 ")));
         }
 
         [Fact]
@@ -182,6 +227,27 @@ namespace Converter.Tests
             var controller = new SzamlazzHuImportController(null, "CSV fálj|*.csv");
             controller.Import(csv, new DateTime(2018, 10, 1), new DateTime(2018, 10, 31), companyFolder);
             return controller;
+        }
+
+        [Fact]
+        public void TheCodeGoesToTheTickedInvoiceAfterTheListIsSorted()
+        {
+            TestDatabase.Create();
+            string csv = WriteCsv(Line("E-2018-7", "2018-10-02", "Átutalás", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "27", 100, 27, 100, 27),
+                                  Line("E-2018-8", "2018-10-03", "Átutalás", "Ft", "Árvíztűrő Kft.", "12345676-2-41", "27", 100, 27, 100, 27));
+            var controller = ImportOctober(csv, CompanyFolder());
+            Dialogs.Answer(form =>
+            {
+                // A click on the invoice number's header, then only E-2018-8 (now on top) ticked.
+                var invoices = Dialogs.Field<DataGridView>(form, "szurtSzamlaListaDataGridView");
+                invoices.Sort(invoices.Columns["Szamlaszam"], System.ComponentModel.ListSortDirection.Descending);
+                invoices.Rows[1].Cells["SzamlaKivalasztva"].Value = false;
+                Dialogs.Run(form, "TovabbButton_Click");
+            });
+
+            Assert.True(controller.AssignCustomerCodes());
+
+            Assert.Equal(new[] { "", "00001" }, controller.ImportParameter.ImportDataTable.Rows.Cast<DataRow>().Select(r => r["Vevokod"]));
         }
 
         [Fact]

@@ -242,9 +242,9 @@ namespace Converter.Bank.View
 
         private void BankImportForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Always cancels closing, so the form can only close through the two paths that detach
-            // this handler first; ControlBox is off as well.
-            e.Cancel = true;
+            // Cancels a user's close, so the form can only close through the two paths that detach
+            // this handler first; ControlBox is off as well. Windows shutdown is not refused.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         #endregion

@@ -109,11 +109,12 @@ namespace Converter.FrameworkProgram.ImportStructure
             Kerekiteskezeles();
 
             // The cash-accounting VAT codes are filled only for cash-accounting clients; everyone
-            // else gets empty strings.
-            Afagykod1 = penzforgalmiAfas ? BeallitAfagykod(konyvelendoSor.Pct27VatRate) : "";
-            Afagykod2 = penzforgalmiAfas ? BeallitAfagykod(konyvelendoSor.Pct18VatRate) : "";
-            Afagykod3 = penzforgalmiAfas ? BeallitAfagykod(konyvelendoSor.Pct5VatRate) : "";
-            Afagykod4 = penzforgalmiAfas ? BeallitAfagykod(konyvelendoSor.Pct0VatRate) : "";
+            // else gets empty strings. They follow the VAT codes after the rounding, so a slot
+            // switched to "ME" gets the empty code.
+            Afagykod1 = penzforgalmiAfas ? BeallitAfagykod(Afakod1) : "";
+            Afagykod2 = penzforgalmiAfas ? BeallitAfagykod(Afakod2) : "";
+            Afagykod3 = penzforgalmiAfas ? BeallitAfagykod(Afakod3) : "";
+            Afagykod4 = penzforgalmiAfas ? BeallitAfagykod(Afakod4) : "";
         }
 
         /// <summary>

@@ -27,15 +27,13 @@ namespace Converter.Invoice.Import
         /// </summary>
         public void GenerateAccountingEntry()
         {
-            // Used when cash-journal import is off or the payment map is empty. In that case "4"
-            // is never reached, so no cash-desk postings are made.
+            // Used when cash-journal import is off or the row's payment method is not in the map. In
+            // that case "4" is never reached, so no cash-desk postings are made.
             string methodOfPayment = "2"; //Alapból utalásban történt a fizetés.
             bool isCashInvoice = false;
 
-            if (this.importParameter.IsImportToCashJournal && importParameter.MethodOfPayments.Count > 0)
+            if (this.importParameter.IsImportToCashJournal && importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayMent))
             {
-                // The Dictionary indexer throws KeyNotFoundException if the row's payment code is
-                // not a key in the map.
                 methodOfPayment = importParameter.MethodOfPayments[importRow.MethodOfPayMent];
             }
 
@@ -140,10 +138,10 @@ namespace Converter.Invoice.Import
             string revenueLedgerAccount = "";
             string vatLedgerAccount = importParameter.AccountingConstants.VatLedgerAccount;
 
-            // This lookup has no guard on IsImportToCashJournal or on the map size, so the row's
-            // code must be a key in the map. A mapped value outside the cases leaves the revenue
-            // account as an empty string.
-            switch (importParameter.MethodOfPayments[importRow.MethodOfPayMent])
+            // This lookup has no guard on IsImportToCashJournal. A payment method that is not in the
+            // map counts as transfer ("2"), as in FELKISZ. A mapped value outside the cases leaves
+            // the revenue account as an empty string.
+            switch (importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayMent) ? importParameter.MethodOfPayments[importRow.MethodOfPayMent] : "2")
             {
                 case "1":
                     revenueLedgerAccount = importParameter.AccountingConstants.BillsForCollectionRevenueLedgerAccount;

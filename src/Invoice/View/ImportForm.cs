@@ -70,7 +70,8 @@ namespace Converter.Invoice.View
             this.userControl = userControl;
             this.importParameter = importParameter;
 
-            errorProvider = new ErrorProvider();
+            components = new Container();
+            errorProvider = new ErrorProvider(components);
             // Shortcut disabling and select-all on focus apply to exactly these boxes.
             textBoxes = new List<TextBox>() { analyticsNumberTextBox, customerJournalTextBox, customerLedgerAccountTextBox, positiveRoundingLedgerAccountTextBox, negativeRoundingLedgerAccountTextBox, cashOnHandJournalTextBox, cashOnHandLedgerAccountTextBox };
         }
@@ -227,7 +228,7 @@ namespace Converter.Invoice.View
                 SaveAccountingConstantsToDatabase();
 
                 log.Info(GetType().Name + " bezárása");
-                // The FormClosing handler cancels every close, so it is unhooked here first.
+                // The FormClosing handler cancels a user's close, so it is unhooked here first.
                 // Without this, Close() would be refused and the dialog would stay open after a
                 // successful run.
                 FormClosing -= ImportForm_FormClosing;
@@ -277,15 +278,21 @@ namespace Converter.Invoice.View
             cashOnHandJournalTextBox.Enabled = importToCashOnHandJournalCheckBox.Checked;
             cashOnHandLedgerAcountLabel.Enabled = importToCashOnHandJournalCheckBox.Checked;
             cashOnHandLedgerAccountTextBox.Enabled = importToCashOnHandJournalCheckBox.Checked;
+            // A disabled field is not validated, so an error it had would block the import.
+            if (!importToCashOnHandJournalCheckBox.Checked)
+            {
+                errorProvider.SetError(cashOnHandJournalTextBox, "");
+                errorProvider.SetError(cashOnHandLedgerAccountTextBox, "");
+            }
         }
 
         #region Window methods
         private void ImportForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Every close is refused unless the handler has been detached first. Only the Cancel
+            // A user's close is refused unless the handler has been detached first. Only the Cancel
             // button and a successful run detach it, and ControlBox is off, so the user cannot
-            // leave the dialog any other way.
-            e.Cancel = true;
+            // leave the dialog any other way. Windows shutdown and the like are not refused.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         /// <summary>
@@ -427,15 +434,16 @@ namespace Converter.Invoice.View
                 // the backup, so the folder is not changing while it is zipped.
                 if (MessageBox.Show("Készítsen mentést a program a könyvelési állományról?\nMentés előtt lépjen ki mindenki a könyvelő programban a cégből!", "Mentés!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    FolderBrowserDialog fbd = new FolderBrowserDialog();
-
-                    if (fbd.ShowDialog() == DialogResult.OK)
+                    using (FolderBrowserDialog fbd = new FolderBrowserDialog())
                     {
-                        // The zip is named after the company number plus a timestamp.
-                        // includeBaseDirectory is true, so the archive holds the company folder
-                        // itself as its top entry.
-                        string targetFile = $@"{fbd.SelectedPath}\{importParameter.CompanyNumber}_{DateTime.Now.ToString("yyyyMMdd_hhmmss")}.zip";
-                        ZipFile.CreateFromDirectory(importParameter.CompanyFolder, targetFile, CompressionLevel.Fastest, true);
+                        if (fbd.ShowDialog() == DialogResult.OK)
+                        {
+                            // The zip is named after the company number plus a timestamp.
+                            // includeBaseDirectory is true, so the archive holds the company folder
+                            // itself as its top entry.
+                            string targetFile = $@"{fbd.SelectedPath}\{importParameter.CompanyNumber}_{DateTime.Now.ToString("yyyyMMdd_HHmmss")}.zip";
+                            ZipFile.CreateFromDirectory(importParameter.CompanyFolder, targetFile, CompressionLevel.Fastest, true);
+                        }
                     }
                 }
             }
@@ -453,6 +461,7 @@ namespace Converter.Invoice.View
             {
                 importProgressBar.Visible = true;
                 importProgressBar.Minimum = 0;
+                importProgressBar.Value = 0;
 
                 ImportFileGenerator importFileGenerator = new ImportFileGenerator(importParameter);
 

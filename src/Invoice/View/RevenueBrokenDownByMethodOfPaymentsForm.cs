@@ -117,7 +117,7 @@ namespace Converter.Invoice.View
 
         private void RevenueBrokenDownByMethodOfPaymentsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         private void InitializeComponent()
@@ -156,6 +156,7 @@ namespace Converter.Invoice.View
             Text = "Árbevétel fizetési mód szerint bontva";
             FormClosing += RevenueBrokenDownByMethodOfPaymentsForm_FormClosing;
             Load += RevenueBrokenDownByMethodOfPaymentsForm_Load;
+            Disposed += (sender, e) => errorProvider.Dispose();
         }
     }
 }

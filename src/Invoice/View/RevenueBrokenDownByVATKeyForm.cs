@@ -54,7 +54,8 @@ namespace Converter.Invoice.View
         {
             InitializeComponent();
 
-            this.errorProvider = new ErrorProvider();
+            components = new Container();
+            this.errorProvider = new ErrorProvider(components);
 
             this.accountingConstants = accountingConstants;
 
@@ -215,7 +216,7 @@ namespace Converter.Invoice.View
 
         private void RevenueBrokenDownByVATKeyForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         protected override void Dispose(bool disposing)
