@@ -435,6 +435,12 @@ namespace Converter.Bank
         /// <param name="e">Az esemény argumentuma</param>
         private void FeltetelekDGV_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            // Mono raises this for the first combo box cell edit without an editing control.
+            if (e.Control == null)
+            {
+                return;
+            }
+
             // Editing controls are reused between cells, so the digit filter is removed first.
             // Otherwise it would stay on other columns or be attached more than once.
             e.Control.KeyPress -= FokonyviSzamla_Keypress;

@@ -126,6 +126,44 @@ namespace Converter.Tests
         }
 
         [Fact]
+        public void ARuleAddedInTheRuleEditorIsSaved()
+        {
+            var screen = Screen(TestDatabase.CreateFolder());
+            int count = Database.GetConditions().Count;
+            Dialogs.Answer(form =>
+            {
+                try
+                {
+                    var rules = Dialogs.Field<DataGridView>(form, "feltetelekDGV");
+                    Dialogs.Run(form, "UjFeltetelButton_Click");
+                    DataGridViewRow rule = rules.Rows[rules.Rows.Count - 1];
+                    // A click into the new rule's column cell starts its edit.
+                    rules.CurrentCell = rule.Cells["OszlopMegnevezese"];
+                    rules.BeginEdit(true);
+                    rules.EndEdit();
+                    rule.Cells["Feltetel"].Value = "posta";
+                    rule.Cells["FokonyviSzam"].Value = "5291";
+                    Dialogs.Run(form, "MentesButton_Click");
+                }
+                finally
+                {
+                    if (form.Visible)
+                    {
+                        // Not saved: Kilépés, so the test fails instead of waiting.
+                        Dialogs.Run(form, "KilepesButton_Click");
+                    }
+                }
+            }, Dialogs.Result(DialogResult.Yes));
+
+            Dialogs.Run(screen, "ConditionsButton_Click");
+
+            // The column is not checked: Mono's first combo box cell edit leaves it empty.
+            List<Condition> saved = Database.GetConditions();
+            Assert.Equal(count + 1, saved.Count);
+            Assert.Equal(new[] { "=", "j", "posta", "5291" }, new[] { saved.Last().Muvelet, saved.Last().TranzakcioTipusa, saved.Last().FeltetelErtek, saved.Last().FokonyviSzam });
+        }
+
+        [Fact]
         public void ARowWithoutContraAccountStopsTheFeladas()
         {
             string companyFolder = TestDatabase.CreateFolder();
