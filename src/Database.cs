@@ -204,12 +204,12 @@ namespace Converter
         public static void DeleteConditions()
         {
             var connectionStr = string.Format("Data Source = {0}", fileName);
-            var deletetStr = "DELETE FROM Feltetelek";
+            var deleteStr = "DELETE FROM Feltetelek";
 
             using (SqlCeConnection connection = new SqlCeConnection(connectionStr))
             {
                 connection.Open();
-                using (SqlCeCommand command = new SqlCeCommand(deletetStr, connection))
+                using (SqlCeCommand command = new SqlCeCommand(deleteStr, connection))
                 {
                     command.ExecuteNonQuery();
                 }

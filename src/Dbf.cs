@@ -13,7 +13,7 @@ namespace Converter
         /// be the folder that holds vevo.dbf. Rows come back ordered by name, and char values are
         /// returned as the provider gives them, with no trimming here.
         /// </summary>
-        public static DataTable GetCustomersFromUjegyeke(string path)
+        public static DataTable GetCustomersFromUjegyke(string path)
         {
             string connectString = @"Provider=Microsoft.Jet.OLEDB.4.0;" + "Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
             string selectCommandString = "SELECT vsz, vsznev, irszam, helyseg, utca, kozter, hazszam, adoszam, fax FROM vevo ORDER BY vsznev";
@@ -118,7 +118,7 @@ namespace Converter
         /// </summary>
         public static DataTable GetCustomersFromUjegysz(string path)
         {
-            return GetCustomersFromUjegyeke(path);
+            return GetCustomersFromUjegyke(path);
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace Converter
         {
             string connectString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
             string createString = @"CREATE TABLE FELNF (NAPLO char(1), SORSZAM char(5), BIZEV char(2), HONAP char(2), BIZDAT char(2), BIZSZAM char(20), SZOVEG char(25), TELJDAT date, NFVSZ char(6))";
-            string insertSring = @"INSERT INTO FELNF(NAPLO, SORSZAM, BIZEV, HONAP, BIZDAT, BIZSZAM, SZOVEG, TELJDAT, NFVSZ) VALUES (@NAPLO, @SORSZAM, @BIZEV, @HONAP, @BIZDAT, @BIZSZAM, @SZOVEG, @TELJDAT, @NFVSZ)";
+            string insertString = @"INSERT INTO FELNF(NAPLO, SORSZAM, BIZEV, HONAP, BIZDAT, BIZSZAM, SZOVEG, TELJDAT, NFVSZ) VALUES (@NAPLO, @SORSZAM, @BIZEV, @HONAP, @BIZDAT, @BIZSZAM, @SZOVEG, @TELJDAT, @NFVSZ)";
 
             using (OleDbConnection conn = new OleDbConnection(connectString))
             {
@@ -403,7 +403,7 @@ namespace Converter
 
                     foreach (Felnf item in list)
                     {
-                        command.CommandText = insertSring;
+                        command.CommandText = insertString;
 
                         command.Parameters.AddWithValue("NAPLO", item.Naplo);
                         command.Parameters.AddWithValue("SORSZAM", item.Sorszam);
@@ -432,7 +432,7 @@ namespace Converter
         {
             string connectString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
             string createString = @"CREATE TABLE FELNF (NAPLO char(1), SORSZAM char(5), BIZEV char(2), HONAP char(2), BIZDAT char(2), BIZSZAM char(20), SZOVEG char(40), TELJDAT date, NFVSZ char(6))";
-            string insertSring = @"INSERT INTO FELNF(NAPLO, SORSZAM, BIZEV, HONAP, BIZDAT, BIZSZAM, SZOVEG, TELJDAT, NFVSZ) VALUES (@NAPLO, @SORSZAM, @BIZEV, @HONAP, @BIZDAT, @BIZSZAM, @SZOVEG, @TELJDAT, @NFVSZ)";
+            string insertString = @"INSERT INTO FELNF(NAPLO, SORSZAM, BIZEV, HONAP, BIZDAT, BIZSZAM, SZOVEG, TELJDAT, NFVSZ) VALUES (@NAPLO, @SORSZAM, @BIZEV, @HONAP, @BIZDAT, @BIZSZAM, @SZOVEG, @TELJDAT, @NFVSZ)";
 
             using (OleDbConnection conn = new OleDbConnection(connectString))
             {
@@ -446,7 +446,7 @@ namespace Converter
 
                     foreach (WFelnf item in list)
                     {
-                        command.CommandText = insertSring;
+                        command.CommandText = insertString;
 
                         command.Parameters.AddWithValue("NAPLO", item.Naplo);
                         command.Parameters.AddWithValue("SORSZAM", item.Sorszam);
@@ -474,7 +474,7 @@ namespace Converter
         {
             string connectString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
             string createString = @"CREATE TABLE FELNT (NAPLO char(1), SORSZAM char(5), TK char(1), FOKSZAM char(8), OSSZ decimal(11, 0), ALAPAFA char(2), AFAGYKOD char(2), AFAKOD char(2), GYUJTO char(8))";
-            string insertSring = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ, ALAPAFA, AFAGYKOD, AFAKOD, GYUJTO) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ, @ALAPAFA, @AFAGYKOD, @AFAKOD, @GYUJTO)";
+            string insertString = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ, ALAPAFA, AFAGYKOD, AFAKOD, GYUJTO) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ, @ALAPAFA, @AFAGYKOD, @AFAKOD, @GYUJTO)";
 
             using (OleDbConnection conn = new OleDbConnection(connectString))
             {
@@ -488,7 +488,7 @@ namespace Converter
 
                     foreach (Felnt item in list)
                     {
-                        command.CommandText = insertSring;
+                        command.CommandText = insertString;
 
                         // Nine positional parameters. The order must follow the VALUES list
                         // exactly.
@@ -518,7 +518,7 @@ namespace Converter
         {
             string connectString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
             string createString = @"CREATE TABLE FELNT (NAPLO char(1), SORSZAM char(5), TK char(1), FOKSZAM char(8), OSSZ decimal(11, 0), ALAPAFA char(2), AFAGYKOD char(2), AFAKOD char(2), GYUJTO char(8))";
-            string insertSring = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ, ALAPAFA, AFAGYKOD, AFAKOD, GYUJTO) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ, @ALAPAFA, @AFAGYKOD, @AFAKOD, @GYUJTO)";
+            string insertString = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ, ALAPAFA, AFAGYKOD, AFAKOD, GYUJTO) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ, @ALAPAFA, @AFAGYKOD, @AFAKOD, @GYUJTO)";
 
             using (OleDbConnection conn = new OleDbConnection(connectString))
             {
@@ -532,7 +532,7 @@ namespace Converter
 
                     foreach (Felnt item in list)
                     {
-                        command.CommandText = insertSring;
+                        command.CommandText = insertString;
 
                         command.Parameters.AddWithValue("NAPLO", item.Naplo);
                         command.Parameters.AddWithValue("SORSZAM", item.Sorszam);
@@ -639,7 +639,7 @@ namespace Converter
         {
             string connectString = string.Format(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Extended Properties=dBASE III;", mappaNev);
             string createString = @"CREATE TABLE FELNT (NAPLO char(1), SORSZAM char(5), TK char(1), FOKSZAM char(8), OSSZ decimal(11, 0))";
-            string insertSring = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ)";
+            string insertString = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ)";
 
 
             using (OleDbConnection conn = new OleDbConnection(connectString))
@@ -654,7 +654,7 @@ namespace Converter
 
                     foreach (Felnt adat in lista)
                     {
-                        cmd.CommandText = insertSring;
+                        cmd.CommandText = insertString;
 
                         cmd.Parameters.AddWithValue("NAPLO", adat.Naplo);
                         cmd.Parameters.AddWithValue("SORSZAM", adat.Sorszam);
@@ -676,7 +676,7 @@ namespace Converter
         {
             string connectString = string.Format(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Extended Properties=dBASE III;", mappaNev);
             string createString = @"CREATE TABLE FELNT (NAPLO char(1), SORSZAM char(5), TK char(1), FOKSZAM char(8), OSSZ decimal(11, 0))";
-            string insertSring = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ)";
+            string insertString = @"INSERT INTO FELNT(NAPLO, SORSZAM, TK, FOKSZAM, OSSZ) VALUES (@NAPLO, @SORSZAM, @TK, @FOKSZAM, @OSSZ)";
 
 
             using (OleDbConnection conn = new OleDbConnection(connectString))
@@ -691,7 +691,7 @@ namespace Converter
 
                     foreach (Felnt adat in lista)
                     {
-                        cmd.CommandText = insertSring;
+                        cmd.CommandText = insertString;
 
                         cmd.Parameters.AddWithValue("NAPLO", adat.Naplo);
                         cmd.Parameters.AddWithValue("SORSZAM", adat.Sorszam);
@@ -713,11 +713,11 @@ namespace Converter
         /// </summary>
         public static DataTable GetInvoicesFromUjegyke(string path)
         {
-            string connectToString = @"Provider=Microsoft.Jet.OLEDB.4.0;" + "Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
+            string connectString = @"Provider=Microsoft.Jet.OLEDB.4.0;" + "Data Source=" + path + @";" + @"Extended Properties=dBASE III;";
             string selectCommandString = "SELECT azon FROM kisz;";
             DataTable dtDbf = new DataTable();
 
-            using (OleDbConnection conn = new OleDbConnection(connectToString))
+            using (OleDbConnection conn = new OleDbConnection(connectString))
             {
                 conn.Open();
 

@@ -4,7 +4,7 @@ namespace Converter.Bank
 {
     // The rest of the ISO 20022 bank-to-customer report classes (camt.052.001.02) that
     // BkToCstmrAcctRptRpt.cs uses, in the xsd tool's style, with only the elements
-    // GranitBankXmlImport and OtpDirektXmlmport read. The documents are read with the namespace
+    // GranitBankXmlImport and OtpDirektXmlImport read. The documents are read with the namespace
     // of their message as the default namespace.
 
     [XmlRoot("Document", IsNullable = false)]

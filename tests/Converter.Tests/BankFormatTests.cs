@@ -29,7 +29,7 @@ namespace Converter.Tests
             new object[] { nameof(KHElectraCsvImport), "electra.csv", 65001, "Dátum;Partner;Számla;Közlemény;Összeg\n2018-10-01;Vevő Kft.;11773016-11111111;Számla E-1;12700\n2018-10-15;NAV;10032000-06056353;Iparűzési adó;-50000\n2018-11-02;Késői;;november;-1" },
             new object[] { nameof(BudapestBankCsvImport), "bb.csv", 1250, "Értéknap,Tranzakció,Credit/Debit,Deviza,Összeg,Referenciaszám,Közlemény 1,Közlemény 2,Közlemény 3\n2018-10-01,Átutalás,C,HUF,12700.00,1,Vevő Kft.,Számla,E-1\n2018-10-15,Átutalás,D,HUF,-50000.00,2,NAV,Iparűzési adó,\n2018-11-02,Díj,D,HUF,-1,3,Késői,november," },
             new object[] { nameof(GranitBankXmlImport), "granit.xml", 65001, string.Format(Camt, 2, "BkToCstmrAcctRpt", "Rpt") },
-            new object[] { nameof(OtpDirektXmlmport), "otp.xml", 65001, string.Format(Camt, 3, "BkToCstmrStmt", "Stmt") },
+            new object[] { nameof(OtpDirektXmlImport), "otp.xml", 65001, string.Format(Camt, 3, "BkToCstmrStmt", "Stmt") },
             new object[] { nameof(KHXlsImport), "kh.xls", 0, null },
             new object[] { nameof(CibXlsImport), "plain.xls", 0, null }
         };

@@ -180,7 +180,7 @@ namespace Converter.Bank.View
             else if (this.otpDirektXmlRadioButton.Checked)
             {
                 log.Info("Bank importálása - OTPdirekt (xml)");
-                bi = new OtpDirektXmlmport(fileNameTextBox.Text, startDateTimePicker.Value, endDateTimePicker.Value, Program.globalSettings.AccountingSoftwareType);
+                bi = new OtpDirektXmlImport(fileNameTextBox.Text, startDateTimePicker.Value, endDateTimePicker.Value, Program.globalSettings.AccountingSoftwareType);
             }
             else if (this.granitBankXmlRadioButton.Checked)
             {

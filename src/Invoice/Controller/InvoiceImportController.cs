@@ -58,7 +58,7 @@ namespace Converter.Invoice.Controller
                 case AccountingSoftwareType.UJEGYSZ:
                     return Dbf.GetCustomersFromUjegysz(companyFolder);
                 default:
-                    return Dbf.GetCustomersFromUjegyeke(companyFolder);
+                    return Dbf.GetCustomersFromUjegyke(companyFolder);
             }
         }
 

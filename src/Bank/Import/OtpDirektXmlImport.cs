@@ -8,9 +8,9 @@ namespace Converter.Bank.Import
     /// OTPdirekt statement as XML. Its own layout is not published; it is read as the ISO 20022
     /// statement (camt.053.001.02) that it follows: the entries (Ntry) of its statements (Stmt).
     /// </summary>
-    public class OtpDirektXmlmport : BankStatementImport
+    public class OtpDirektXmlImport : BankStatementImport
     {
-        public OtpDirektXmlmport(string fileName, DateTime startDate, DateTime endDate, AccountingSoftwareType softwareType) : base(fileName, startDate, endDate, softwareType) { }
+        public OtpDirektXmlImport(string fileName, DateTime startDate, DateTime endDate, AccountingSoftwareType softwareType) : base(fileName, startDate, endDate, softwareType) { }
 
         public override DataTable Import()
         {
