@@ -181,7 +181,7 @@ namespace Converter
                     command.Parameters.AddWithValue("@CsekkArbevetelFokonyviSzama", a.ChequeRevenueLedgerAccount);
                     command.Parameters.AddWithValue("@KeszpenzArbevetelFokonyviSzama", a.CashRevenueLedgerAccount);
                     command.Parameters.AddWithValue("@HitelkartyaArbevetelFokonyviSzama", a.CreditCardRevenueLedgerAccount);
-                    command.Parameters.AddWithValue("@UtanvetArbevetelFokonyviSzama", a.CashOfDeliverRevenueLedgerAccount);
+                    command.Parameters.AddWithValue("@UtanvetArbevetelFokonyviSzama", a.CashOnDeliveryRevenueLedgerAccount);
                     command.Parameters.AddWithValue("@KompenzacioArbevetelFokonyviSzama", a.CompensationRevenueLedgerAccount);
                     command.Parameters.AddWithValue("@EgyebArbevetelFokonyviSzama", a.OtherRevenueLedgerAccount);
                     command.Parameters.AddWithValue("@BankkartyaArbevetelFokonyviSzama", a.BankCardRevenueLedgerAccount);

@@ -312,7 +312,7 @@ namespace Converter.Bank
 
                 // Every type other than credit is stored as "t". That is the debit code, separate
                 // from the "t" operation code.
-                string tranzakcioTipus = row.Cells[GlobalStrings.TRANSATION_TYPE_COLUMN_NAME].Value.ToString() == JOVAIRAS_TRANZAKCIO_TIPUS_MEGNEVEZESE
+                string tranzakcioTipus = row.Cells[GlobalStrings.TRANSACTION_TYPE_COLUMN_NAME].Value.ToString() == JOVAIRAS_TRANZAKCIO_TIPUS_MEGNEVEZESE
                     ? "j"
                     : "t";
 

@@ -23,7 +23,7 @@ namespace Converter.FrameworkProgram
             AccountingSoftwareType = (AccountingSoftwareType)row.Field<int>(GlobalStrings.ACCOUNTING_SOFTWARE_TYPE_COLUMN_NAME);
             Drive = row.Field<string>(GlobalStrings.DRIVE_COLUMN_NAME) ?? "";
             IsCheckUpdate = row.Field<bool>(GlobalStrings.CHECK_UPDATE_COLUMN_NAME);
-            CodesForInternetCustomers = row.Field<string>(GlobalStrings.CODES_FOR_INTERNET_BUYERS_COLUMN_NAME) ?? "";
+            CodesForInternetCustomers = row.Field<string>(GlobalStrings.CODES_FOR_INTERNET_CUSTOMERS_COLUMN_NAME) ?? "";
             XmlAddedWithCustomerCode = row.Field<bool>(GlobalStrings.XML_ADDED_WITH_CUSTOMER_COLUMN_NAME);
             DefaultInterest = row.Field<decimal>(GlobalStrings.DEFAULT_INTEREST_COLUMN_NAME);
         }

@@ -41,7 +41,7 @@ namespace Converter.Invoice
             TransferRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.TRANSFER_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
             ChequeRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.CHEQUE_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
             CashRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.CASH_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
-            CashOfDeliverRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.CASH_OF_DELIVERY_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
+            CashOnDeliveryRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.CASH_ON_DELIVERY_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
             CreditCardRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.CREDIT_CARD_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
             CompensationRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.COMPENSATION_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
             OtherRevenueLedgerAccount = dt.Rows[0].Field<string>(Resources.GlobalStrings.OTHER_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME) ?? "";
@@ -76,7 +76,7 @@ namespace Converter.Invoice
         public string TransferRevenueLedgerAccount { get; set; }
         public string ChequeRevenueLedgerAccount { get; set; }
         public string CashRevenueLedgerAccount { get; set; }
-        public string CashOfDeliverRevenueLedgerAccount { get; set; }
+        public string CashOnDeliveryRevenueLedgerAccount { get; set; }
         public string CreditCardRevenueLedgerAccount { get; set; }
         public string CompensationRevenueLedgerAccount { get; set; }
         public string OtherRevenueLedgerAccount { get; set; }

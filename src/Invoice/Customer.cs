@@ -14,7 +14,7 @@ namespace Converter.Invoice
         public string StreetType { get; set; }
         public string StreetNumber { get; set; }
         public string Building { get; set; }
-        public string StairCase { get; set; }
+        public string Staircase { get; set; }
         public string Floor { get; set; }
         public string Door { get; set; }
         public string TaxNumber { get; set; }

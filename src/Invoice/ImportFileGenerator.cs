@@ -29,10 +29,10 @@ namespace Converter.Invoice
 
             foreach (System.Data.DataRow row in importParameter.ImportDataTable.Rows)
             {
-                // IsNotImportColumnName marks a row the user excluded. Excluded rows use no
+                // IsNotImport marks a row the user excluded. Excluded rows use no
                 // analytics number.
                 InvoiceImportDataTableRow konyvelendoSor = new InvoiceImportDataTableRow(row);
-                if (!konyvelendoSor.IsNotImportColumnName)
+                if (!konyvelendoSor.IsNotImport)
                 {
                     GenerateFelvevoDbfContent(konyvelendoSor);
                     GenerateFelkiszDbfContent(konyvelendoSor);
@@ -185,9 +185,9 @@ namespace Converter.Invoice
         {
             string fizettAzUtanSem = "2";
 
-            if (importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayMent))
+            if (importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment))
             {
-                fizettAzUtanSem = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent];
+                fizettAzUtanSem = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment];
             }
 
             var tempFelkisz = new Felkisz(konyvelendoSor, importParameter.IsCashAccounting)
@@ -231,9 +231,9 @@ namespace Converter.Invoice
             // payment method is mapped, the gross total is non-zero and the mapped payment code is
             // "4". Because of the short-circuit, the indexer is never reached for an unmapped one.
             if (importParameter.IsImportToCashJournal
-                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayMent)
+                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
                 && konyvelendoSor.GrossTotal != 0
-                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent] == "4")
+                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == "4")
             {
                 // The cash-journal counter moves only for rows that get a cash header, so its
                 // sequence is independent of the customer journal.
@@ -268,9 +268,9 @@ namespace Converter.Invoice
             importParameter.GeneraltFeladas.WFelnfLista.Add(tempFelnf);
 
             if (importParameter.IsImportToCashJournal
-                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayMent)
+                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
                 && konyvelendoSor.GrossTotal != 0
-                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayMent] == "4")
+                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == "4")
             {
                 importParameter.CashOnHandJournalNumber += 1;
 

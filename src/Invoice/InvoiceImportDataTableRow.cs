@@ -15,7 +15,7 @@ namespace Converter.Invoice
         /// </summary>
         public InvoiceImportDataTableRow(DataRow row)
         {
-            IsNotImportColumnName = row.Field<bool>(GlobalStrings.IS_NOT_IMPORT_COLUMN_NAME);
+            IsNotImport = row.Field<bool>(GlobalStrings.IS_NOT_IMPORT_COLUMN_NAME);
             CustomerCode = row.Field<string>(GlobalStrings.CUSTOMER_CODE_COLUMN_NAME);
             CompanyName = row.Field<string>(GlobalStrings.COMPANY_NAME_COLUMN_NAME);
             ZipCode = row.Field<string>(GlobalStrings.ZIP_CODE_COLUMN_NAME);
@@ -29,7 +29,7 @@ namespace Converter.Invoice
             Door = row.Field<string>(GlobalStrings.DOOR_COLUMN_NAME);
             TaxNumber = row.Field<string>(GlobalStrings.TAX_NUMBER_COLUMN_NAME);
             InvoiceNumber = row.Field<string>(GlobalStrings.INVOICE_NUMBER_COLUMN_NAME);
-            FulfillmentData = row.Field<DateTime>(GlobalStrings.FULFILLMENT_DATE_COLUMN_NAME);
+            FulfillmentDate = row.Field<DateTime>(GlobalStrings.FULFILLMENT_DATE_COLUMN_NAME);
             IssueDate = row.Field<DateTime>(GlobalStrings.ISSUE_DATE_COLUMN_NAME);
             ExpiryDate = row.Field<DateTime>(GlobalStrings.EXPIRY_DATE_COLUMN_NAME);
             // Each VAT rate has its own net, VAT, gross and rate-text group. The rate text is kept
@@ -53,11 +53,11 @@ namespace Converter.Invoice
             NetTotal = row.Field<decimal>(GlobalStrings.NET_TOTAL_COLUMN_NAME);
             VatTotal = row.Field<decimal>(GlobalStrings.VAT_TOTAL_COLUMN_NAME);
             GrossTotal = row.Field<decimal>(GlobalStrings.GROSS_TOTAL_COLUMN_NAME);
-            MethodOfPayMent = row.Field<string>(GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME) ?? "";
+            MethodOfPayment = row.Field<string>(GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME) ?? "";
             Temp = row.Field<string>(GlobalStrings.TEMP_COLUMN_NAME);
         }
 
-        public bool IsNotImportColumnName { get; set; }
+        public bool IsNotImport { get; set; }
         public string CustomerCode { get; set; }
         public string CompanyName { get; set; }
         public string ZipCode { get; set; }
@@ -71,7 +71,7 @@ namespace Converter.Invoice
         public string Door { get; set; }
         public string TaxNumber { get; set; }
         public string InvoiceNumber { get; set; }
-        public DateTime FulfillmentData { get; set; }
+        public DateTime FulfillmentDate { get; set; }
         public DateTime IssueDate { get; set; }
         public DateTime ExpiryDate { get; set; }
         public decimal Pct27NetPrice { get; set; }
@@ -93,7 +93,7 @@ namespace Converter.Invoice
         public decimal NetTotal { get; set; }
         public decimal VatTotal { get; set; }
         public decimal GrossTotal { get; set; }
-        public string MethodOfPayMent { get; set; }
+        public string MethodOfPayment { get; set; }
 
         /// <summary>
         /// The difference between the stated gross total and the sum of net plus VAT across all

@@ -12,11 +12,11 @@ namespace Converter.Resources
         /// Payment method codes are compared as strings. Digits run from "1" to "8", and the later
         /// methods use single letters instead, so a code never parses to a number for every method.
         /// </summary>
-        public const string CASH_AGAINT_PAYMENT_CODE = "1";
+        public const string BILLS_FOR_COLLECTION_PAYMENT_CODE = "1";
         public const string TRANSFER_PAYMENT_CODE = "2";
         public const string CHEQUE_PAYMENT_CODE = "3";
         public const string CASH_PAYMENT_CODE = "4";
-        public const string CASH_OF_DELIVERY_PAYMENT_CODE = "5";
+        public const string CASH_ON_DELIVERY_PAYMENT_CODE = "5";
         public const string CREDIT_CARD_PAYMENT_CODE = "6";
         public const string COMPENSATION_PAYMENT_CODE = "7";
         public const string OTHER_PAYMENT_CODE = "8";
@@ -291,7 +291,7 @@ namespace Converter.Resources
         /// </summary>
         public static readonly string OPERATION_COLUMN_NAME = "Muvelet";
 
-        public static readonly string TRANSATION_TYPE_COLUMN_NAME = "TranzakcioTipusa";
+        public static readonly string TRANSACTION_TYPE_COLUMN_NAME = "TranzakcioTipusa";
 
         public static readonly string COLUMN_NAME = "OszlopMegnevezese";
 
@@ -310,7 +310,7 @@ namespace Converter.Resources
 
         public static readonly string CHECK_UPDATE_COLUMN_NAME = "FrissitesEllenorzes";
 
-        public static readonly string CODES_FOR_INTERNET_BUYERS_COLUMN_NAME = "InternetesVevokKodja";
+        public static readonly string CODES_FOR_INTERNET_CUSTOMERS_COLUMN_NAME = "InternetesVevokKodja";
 
         public static readonly string XML_ADDED_WITH_CUSTOMER_COLUMN_NAME = "VevokoddalBovitettXml";
 
@@ -366,7 +366,7 @@ namespace Converter.Resources
 
         public static readonly string CASH_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME = "KeszpenzArbevetelFokonyviSzama";
 
-        public static readonly string CASH_OF_DELIVERY_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME = "UtanvetArbevetelFokonyviSzama";
+        public static readonly string CASH_ON_DELIVERY_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME = "UtanvetArbevetelFokonyviSzama";
 
         public static readonly string CREDIT_CARD_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME = "HitelkartyaArbevetelFokonyviSzama";
 

@@ -39,7 +39,7 @@ namespace Converter.Tests
             Func<string, string, Felvevo> customer = (code, name) => new Felvevo(new Customer()
             {
                 OtherId = code, Name = name, ZipCode = "1011", City = "Budapest", StreetName = "Fő", StreetType = "utca",
-                StreetNumber = "1", Building = "", StairCase = "", Floor = "", Door = "", TaxNumber = "12345676241"
+                StreetNumber = "1", Building = "", Staircase = "", Floor = "", Door = "", TaxNumber = "12345676241"
             });
             Dbf.CreateUjegykeFelvevoDbf(folder, new List<Felvevo>() { customer("00001", "Árvíztűrő Kft."), customer("00002", "Zöld Bt.") });
             File.Move(Path.Combine(folder, "felvevo.dbf"), Path.Combine(folder, "vevo.dbf"));

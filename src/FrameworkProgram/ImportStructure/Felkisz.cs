@@ -87,7 +87,7 @@ namespace Converter.FrameworkProgram.ImportStructure
             Vsz = konyvelendoSor.CustomerCode;
             Vsznev = konyvelendoSor.CompanyName;
             Azon = konyvelendoSor.InvoiceNumber;
-            Teljdat = konyvelendoSor.FulfillmentData;
+            Teljdat = konyvelendoSor.FulfillmentDate;
             Kibdat = konyvelendoSor.IssueDate;
             Esedat = konyvelendoSor.ExpiryDate;
             Afakod1 = konyvelendoSor.Pct27VatRate;

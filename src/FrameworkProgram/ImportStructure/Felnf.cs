@@ -42,7 +42,7 @@ namespace Converter.FrameworkProgram.ImportStructure
             // The leading space separates the name from the KonyvelesiSzamlaSorszam prefix that
             // Szoveg prepends.
             Szoveg =  " " + konyvelendoSor.CompanyName;
-            Teljdat = konyvelendoSor.FulfillmentData;
+            Teljdat = konyvelendoSor.FulfillmentDate;
             Nfvsz = KepezNfvsz(konyvelendoSor.CustomerCode);
         }
 

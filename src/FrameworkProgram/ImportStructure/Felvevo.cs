@@ -127,7 +127,7 @@ namespace Converter.FrameworkProgram.ImportStructure
             Kozter = vevo.StreetType;
             Hazszam = vevo.StreetNumber;
             Epulet = vevo.Building;
-            Lepcso = vevo.StairCase;
+            Lepcso = vevo.Staircase;
             Emelet = vevo.Floor;
             Ajto = vevo.Door;
             Adoszam = vevo.TaxNumber;

@@ -32,9 +32,9 @@ namespace Converter.Invoice.Import
             string methodOfPayment = "2"; //Alapból utalásban történt a fizetés.
             bool isCashInvoice = false;
 
-            if (this.importParameter.IsImportToCashJournal && importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayMent))
+            if (this.importParameter.IsImportToCashJournal && importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment))
             {
-                methodOfPayment = importParameter.MethodOfPayments[importRow.MethodOfPayMent];
+                methodOfPayment = importParameter.MethodOfPayments[importRow.MethodOfPayment];
             }
 
             // Only the mapped code "4" marks a cash invoice. It drives the extra rounding line,
@@ -141,7 +141,7 @@ namespace Converter.Invoice.Import
             // This lookup has no guard on IsImportToCashJournal. A payment method that is not in the
             // map counts as transfer ("2"), as in FELKISZ. A mapped value outside the cases leaves
             // the revenue account as an empty string.
-            switch (importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayMent) ? importParameter.MethodOfPayments[importRow.MethodOfPayMent] : "2")
+            switch (importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment) ? importParameter.MethodOfPayments[importRow.MethodOfPayment] : "2")
             {
                 case "1":
                     revenueLedgerAccount = importParameter.AccountingConstants.BillsForCollectionRevenueLedgerAccount;
@@ -156,7 +156,7 @@ namespace Converter.Invoice.Import
                     revenueLedgerAccount = importParameter.AccountingConstants.CashRevenueLedgerAccount;
                     break;
                 case "5":
-                    revenueLedgerAccount = importParameter.AccountingConstants.CashOfDeliverRevenueLedgerAccount;
+                    revenueLedgerAccount = importParameter.AccountingConstants.CashOnDeliveryRevenueLedgerAccount;
                     break;
                 case "6":
                     revenueLedgerAccount = importParameter.AccountingConstants.CreditCardRevenueLedgerAccount;

@@ -149,7 +149,7 @@ namespace Converter.Invoice.Import
             row[GlobalStrings.STREET_TYPE_COLUMN_NAME] = i.Customer.StreetType ?? String.Empty;
             row[GlobalStrings.STREET_NUMBER_COLUMN_NAME] = i.Customer.StreetNumber ?? String.Empty;
             row[GlobalStrings.BUILDING_COLUMN_NAME] = i.Customer.Building ?? String.Empty;
-            row[GlobalStrings.STAIRCASE_COLUMN_NAME] = i.Customer.StairCase ?? String.Empty;
+            row[GlobalStrings.STAIRCASE_COLUMN_NAME] = i.Customer.Staircase ?? String.Empty;
             row[GlobalStrings.FLOOR_COLUMN_NAME] = i.Customer.Floor ?? String.Empty;
             row[GlobalStrings.DOOR_COLUMN_NAME] = i.Customer.Door ?? String.Empty;
             // Hyphens are removed before formatting, so "12345678-1-12" and "12345678112" give the

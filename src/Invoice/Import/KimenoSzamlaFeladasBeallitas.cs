@@ -20,7 +20,7 @@ namespace Converter.Invoice.Import
             generaltFeladas      = new GeneraltFeladas();
             konyvelesiAllandok   = new AccountingConstants();
             KeszpenzesSzamlakFeladasa = true;
-            AutomatikusFeltoltesInterentesVevokoddal = false;
+            AutomatikusFeltoltesInternetesVevokoddal = false;
         }
 
         public AccountingConstants KonyvelesiAllandok
@@ -51,6 +51,6 @@ namespace Converter.Invoice.Import
         public int PenztarNaploSorszam { get; set; }
         public bool KeszpenzesSzamlakFeladasa { get; set; }
 
-        public bool AutomatikusFeltoltesInterentesVevokoddal { get; set; }
+        public bool AutomatikusFeltoltesInternetesVevokoddal { get; set; }
     }
 }

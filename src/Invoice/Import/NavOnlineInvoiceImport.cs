@@ -54,7 +54,7 @@ namespace Converter.Invoice.Import
                     invoice.Customer.StreetType = detailed.publicPlaceCategory;
                     invoice.Customer.StreetNumber = detailed.number;
                     invoice.Customer.Building = detailed.building;
-                    invoice.Customer.StairCase = detailed.staircase;
+                    invoice.Customer.Staircase = detailed.staircase;
                     invoice.Customer.Floor = detailed.floor;
                     invoice.Customer.Door = detailed.door;
                 }

@@ -46,7 +46,7 @@ namespace Converter.Invoice.Import
                 invoice.Customer.StreetType = cim.kozterulet_jellege;
                 invoice.Customer.StreetNumber = cim.hazszam;
                 invoice.Customer.Building = cim.epulet;
-                invoice.Customer.StairCase = cim.lepcsohaz;
+                invoice.Customer.Staircase = cim.lepcsohaz;
                 invoice.Customer.Floor = cim.szint;
                 invoice.Customer.Door = cim.ajto;
             }

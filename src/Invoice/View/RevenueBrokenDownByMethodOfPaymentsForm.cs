@@ -27,7 +27,7 @@ namespace Converter.Invoice.View
             Tuple.Create("Átutalás árbevétel", GlobalStrings.TRANSFER_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.TransferRevenueLedgerAccount)),
             Tuple.Create("Csekk árbevétel", GlobalStrings.CHEQUE_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.ChequeRevenueLedgerAccount)),
             Tuple.Create("Készpénz árbevétel", GlobalStrings.CASH_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.CashRevenueLedgerAccount)),
-            Tuple.Create("Utánvét árbevétel", GlobalStrings.CASH_OF_DELIVERY_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.CashOfDeliverRevenueLedgerAccount)),
+            Tuple.Create("Utánvét árbevétel", GlobalStrings.CASH_ON_DELIVERY_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.CashOnDeliveryRevenueLedgerAccount)),
             Tuple.Create("Hitelkártya árbevétel", GlobalStrings.CREDIT_CARD_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.CreditCardRevenueLedgerAccount)),
             Tuple.Create("Kompenzáció árbevétel", GlobalStrings.COMPENSATION_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.CompensationRevenueLedgerAccount)),
             Tuple.Create("Egyéb árbevétel", GlobalStrings.OTHER_REVENUE_LEDGER_ACCOUNT_COLUMN_NAME, nameof(AccountingConstants.OtherRevenueLedgerAccount)),

@@ -18,11 +18,11 @@ namespace Converter.Invoice.View
 
         private static readonly Dictionary<string, string> codeNames = new Dictionary<string, string>()
         {
-            { GlobalStrings.CASH_AGAINT_PAYMENT_CODE, "Inkasszó" },
+            { GlobalStrings.BILLS_FOR_COLLECTION_PAYMENT_CODE, "Inkasszó" },
             { GlobalStrings.TRANSFER_PAYMENT_CODE, "Átutalás" },
             { GlobalStrings.CHEQUE_PAYMENT_CODE, "Csekk" },
             { GlobalStrings.CASH_PAYMENT_CODE, "Készpénz" },
-            { GlobalStrings.CASH_OF_DELIVERY_PAYMENT_CODE, "Utánvét" },
+            { GlobalStrings.CASH_ON_DELIVERY_PAYMENT_CODE, "Utánvét" },
             { GlobalStrings.CREDIT_CARD_PAYMENT_CODE, "Hitelkártya" },
             { GlobalStrings.COMPENSATION_PAYMENT_CODE, "Kompenzáció" },
             { GlobalStrings.OTHER_PAYMENT_CODE, "Egyéb" },
