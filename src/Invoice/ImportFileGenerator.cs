@@ -12,7 +12,6 @@ namespace Converter.Invoice
             this.importParameter = importParameter;
         }
 
-        #region MIF6
         /// <summary>
         /// Rebuilds every generated list from scratch for the current import table. Each row that
         /// is not excluded gets a customer record, an open item, journal headers and journal
@@ -183,18 +182,18 @@ namespace Converter.Invoice
         /// </summary>
         private void GenerateFelkiszDbfContent(InvoiceImportDataTableRow konyvelendoSor)
         {
-            string fizettAzUtanSem = "2";
+            string fizetesiMod = Resources.GlobalStrings.TRANSFER_PAYMENT_CODE;
 
             if (importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment))
             {
-                fizettAzUtanSem = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment];
+                fizetesiMod = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment];
             }
 
             var tempFelkisz = new Felkisz(konyvelendoSor, importParameter.IsCashAccounting)
             {
                 Szamla = analyticsNumber + "",
                 Kamatszaz = Program.globalSettings.DefaultInterest,
-                Fizmod = fizettAzUtanSem
+                Fizmod = fizetesiMod
             };
 
             importParameter.GeneraltFeladas.FelkiszLista.Add(tempFelkisz);
@@ -233,7 +232,7 @@ namespace Converter.Invoice
             if (importParameter.IsImportToCashJournal
                 && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
                 && konyvelendoSor.GrossTotal != 0
-                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == "4")
+                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == Resources.GlobalStrings.CASH_PAYMENT_CODE)
             {
                 // The cash-journal counter moves only for rows that get a cash header, so its
                 // sequence is independent of the customer journal.
@@ -270,7 +269,7 @@ namespace Converter.Invoice
             if (importParameter.IsImportToCashJournal
                 && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
                 && konyvelendoSor.GrossTotal != 0
-                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == "4")
+                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == Resources.GlobalStrings.CASH_PAYMENT_CODE)
             {
                 importParameter.CashOnHandJournalNumber += 1;
 
@@ -291,10 +290,8 @@ namespace Converter.Invoice
         /// </summary>
         private void GenerateFelntDbfContent(InvoiceImportDataTableRow konyvelendoSor)
         {
-            var accouingEntryGenerator = new Import.AccountingEntryGenerator(konyvelendoSor, importParameter);
-            accouingEntryGenerator.GenerateAccountingEntry();
+            var accountingEntryGenerator = new Import.AccountingEntryGenerator(konyvelendoSor, importParameter);
+            accountingEntryGenerator.GenerateAccountingEntry();
         }
-
-        #endregion
     }
 }

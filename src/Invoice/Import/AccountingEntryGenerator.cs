@@ -29,7 +29,7 @@ namespace Converter.Invoice.Import
         {
             // Used when cash-journal import is off or the row's payment method is not in the map. In
             // that case "4" is never reached, so no cash-desk postings are made.
-            string methodOfPayment = "2"; //Alapból utalásban történt a fizetés.
+            string methodOfPayment = Resources.GlobalStrings.TRANSFER_PAYMENT_CODE; //Alapból utalásban történt a fizetés.
             bool isCashInvoice = false;
 
             if (this.importParameter.IsImportToCashJournal && importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment))
@@ -39,7 +39,7 @@ namespace Converter.Invoice.Import
 
             // Only the mapped code "4" marks a cash invoice. It drives the extra rounding line,
             // the rounded customer amount and the cash-desk pair.
-            if (methodOfPayment == "4") //A fizetés készpénzben történt.
+            if (methodOfPayment == Resources.GlobalStrings.CASH_PAYMENT_CODE) //A fizetés készpénzben történt.
             {
                 isCashInvoice = true;
             }
@@ -59,7 +59,7 @@ namespace Converter.Invoice.Import
             if (isCashInvoice && importRow.GrossTotal != 0)
             {
                 CreateCashOnHandAccountingEntryOnCashOnHandJournal();
-                CreateCustomerAccountingEntiryOnCashOnHandJournal();
+                CreateCustomerAccountingEntryOnCashOnHandJournal();
             }
         }
 
@@ -124,7 +124,7 @@ namespace Converter.Invoice.Import
             // The 0% rate has a revenue line only, with no VAT line.
             if (importRow.Pct0VatRate == Resources.GlobalStrings.PCT_0_VAT_RATE)
             {
-                this.CreatePct0ReveneuAccountingEntry(importParameter.AccountingConstants.Pct0RevenueLedgerAccount, importParameter.AccountingConstants.Gyujto_0);
+                this.CreatePct0RevenueAccountingEntry(importParameter.AccountingConstants.Pct0RevenueLedgerAccount, importParameter.AccountingConstants.Gyujto_0);
             }
 
         }
@@ -141,45 +141,45 @@ namespace Converter.Invoice.Import
             // This lookup has no guard on IsImportToCashJournal. A payment method that is not in the
             // map counts as transfer ("2"), as in FELKISZ. A mapped value outside the cases leaves
             // the revenue account as an empty string.
-            switch (importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment) ? importParameter.MethodOfPayments[importRow.MethodOfPayment] : "2")
+            switch (importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment) ? importParameter.MethodOfPayments[importRow.MethodOfPayment] : Resources.GlobalStrings.TRANSFER_PAYMENT_CODE)
             {
-                case "1":
+                case Resources.GlobalStrings.BILLS_FOR_COLLECTION_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.BillsForCollectionRevenueLedgerAccount;
                     break;
-                case "2":
+                case Resources.GlobalStrings.TRANSFER_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.TransferRevenueLedgerAccount;
                     break;
-                case "3":
+                case Resources.GlobalStrings.CHEQUE_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.ChequeRevenueLedgerAccount;
                     break;
-                case "4":
+                case Resources.GlobalStrings.CASH_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.CashRevenueLedgerAccount;
                     break;
-                case "5":
+                case Resources.GlobalStrings.CASH_ON_DELIVERY_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.CashOnDeliveryRevenueLedgerAccount;
                     break;
-                case "6":
+                case Resources.GlobalStrings.CREDIT_CARD_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.CreditCardRevenueLedgerAccount;
                     break;
-                case "7":
+                case Resources.GlobalStrings.COMPENSATION_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.CompensationRevenueLedgerAccount;
                     break;
-                case "8":
+                case Resources.GlobalStrings.OTHER_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.OtherRevenueLedgerAccount;
                     break;
-                case "B":
+                case Resources.GlobalStrings.BANK_CARD_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.BankCardRevenueLedgerAccount;
                     break;
-                case "H":
+                case Resources.GlobalStrings.DEFERRED_CASH_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.DeferredCashPaymentRevenueLedgerAccount;
                     break;
-                case "P":
+                case Resources.GlobalStrings.PAYPAL_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.PayPalRevenueLedgerAccount;
                     break;
-                case "S":
+                case Resources.GlobalStrings.SZEP_CARD_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.SzepCardRevenueLedgerAccount;
                     break;
-                case "U":
+                case Resources.GlobalStrings.VOUCHER_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.VoucherRevenueLedgerAccount;
                     break;
             }
@@ -204,7 +204,7 @@ namespace Converter.Invoice.Import
 
             if (importRow.Pct0VatRate == Resources.GlobalStrings.PCT_0_VAT_RATE)
             {
-                this.CreatePct0ReveneuAccountingEntry(revenueLedgerAccount);
+                this.CreatePct0RevenueAccountingEntry(revenueLedgerAccount);
             }
 
         }
@@ -247,7 +247,7 @@ namespace Converter.Invoice.Import
         /// This is the counter-line of the cash-on-hand entry: same journal, number and amount,
         /// opposite side, posted on the customer account. The two lines balance each other.
         /// </summary>
-        private void CreateCustomerAccountingEntiryOnCashOnHandJournal()
+        private void CreateCustomerAccountingEntryOnCashOnHandJournal()
         {
             string tk = "K";
             decimal grossTotal = importRow.GrossTotal;
@@ -280,7 +280,7 @@ namespace Converter.Invoice.Import
         /// marked "FA" and carries the rate's collector code and VAT code. The matching VAT line is
         /// marked "FF".
         /// </summary>
-        private void CreatePct27RevenueAccountingEntry(string reveneuLedgerAccount, string gyujto = "")
+        private void CreatePct27RevenueAccountingEntry(string revenueLedgerAccount, string gyujto = "")
         {
             // Read on every call, so all lines of one row follow the current setting.
             bool isCashAccounting = importParameter.IsCashAccounting;
@@ -289,7 +289,7 @@ namespace Converter.Invoice.Import
                 Naplo       = importParameter.AccountingConstants.CustomerJournal,
                 Sorszam     = importParameter.CustomerJournalNumber.ToString(),
                 TK          = "K",
-                Fokszam     = reveneuLedgerAccount,
+                Fokszam     = revenueLedgerAccount,
                 Ossz        = importRow.Pct27NetPrice,
                 Alapafa     = isCashAccounting ? "" : "FA",
                 Afagykod    = isCashAccounting ? "" : Resources.GlobalStrings.PCT_27_AFAGYUJTO_KOD,
@@ -415,10 +415,10 @@ namespace Converter.Invoice.Import
         /// <summary>
         /// Same layout as the other revenue lines, with the 0% amount and codes.
         /// </summary>
-        private void CreatePct0ReveneuAccountingEntry(string revenueLedgerAccount, string gyujto = "")
+        private void CreatePct0RevenueAccountingEntry(string revenueLedgerAccount, string gyujto = "")
         {
             bool isCashAccounting = importParameter.IsCashAccounting;
-            Felnt pct5RevenueAccountingEntry = new Felnt()
+            Felnt pct0RevenueAccountingEntry = new Felnt()
             {
                 Naplo       = importParameter.AccountingConstants.CustomerJournal,
                 Sorszam     = importParameter.CustomerJournalNumber.ToString(),
@@ -431,7 +431,7 @@ namespace Converter.Invoice.Import
                 Gyujto      = gyujto
             };
 
-            importParameter.GeneraltFeladas.FelntLista.Add(pct5RevenueAccountingEntry);
+            importParameter.GeneraltFeladas.FelntLista.Add(pct0RevenueAccountingEntry);
         }
 
         /// <summary>
@@ -439,9 +439,9 @@ namespace Converter.Invoice.Import
         /// signed gross total, and one from the row's own RoundingAmount. Each is skipped when it
         /// is zero.
         /// </summary>
-        private void CreateRoundingAccountingEntry(bool isCachInvoice)
+        private void CreateRoundingAccountingEntry(bool isCashInvoice)
         {
-            if (isCachInvoice)
+            if (isCashInvoice)
             {
                 decimal cashRoundingAmount = Seged.KerekitesKiszamitasa(importRow.GrossTotal);
                 CreateRoundingAccountingEntry(cashRoundingAmount);

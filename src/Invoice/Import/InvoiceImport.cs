@@ -59,7 +59,7 @@ namespace Converter.Invoice.Import
                 if (!result.ContainsKey(row[GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME].ToString())
                   && !row[GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME].ToString().Equals(""))
                 {
-                    result.Add(row[GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME].ToString(), "2");
+                    result.Add(row[GlobalStrings.METHOD_OF_PAYMENT_COLUMN_NAME].ToString(), GlobalStrings.TRANSFER_PAYMENT_CODE);
                 }
             }
 
@@ -157,7 +157,7 @@ namespace Converter.Invoice.Import
             // passed on to the formatter.
             row[GlobalStrings.TAX_NUMBER_COLUMN_NAME] = i.Customer.TaxNumber != null ? Seged.FormazAdoszam(i.Customer.TaxNumber.Replace("-", "")) : String.Empty;
 
-            row[GlobalStrings.INVOICE_NUMBER_COLUMN_NAME] = i.InvoiceNumber ?? String.Empty; ;
+            row[GlobalStrings.INVOICE_NUMBER_COLUMN_NAME] = i.InvoiceNumber ?? String.Empty;
             // The date columns are typed DateTime, so these properties must give a DateTime (or
             // DBNull); any other value makes the assignment throw.
             row[GlobalStrings.FULFILLMENT_DATE_COLUMN_NAME] = i.DeliveryDate;
