@@ -54,7 +54,7 @@ namespace Converter.Invoice.View
         private TableLayoutPanel tableLayoutPanel9;
         private TextBox cashOnHandLedgerAccountTextBox;
         private Label cashOnHandJournalLabel;
-        private Label cashOnHandLedgerAcountLabel;
+        private Label cashOnHandLedgerAccountLabel;
         private TextBox cashOnHandJournalTextBox;
         private Button setMethodOfPaymentsButton;
         private Label infoLabel;
@@ -62,7 +62,7 @@ namespace Converter.Invoice.View
         private RadioButton revenueBrokenDownByVATKeyRadioButton;
         private RadioButton revenueBrokenDownByMethodOfPaymentsRadioButton;
         private Button revenueBrokenDownByVATKeyButton;
-        private Button revenueBrokenDownByMethodOfPayments;
+        private Button revenueBrokenDownByMethodOfPaymentsButton;
 
         public ImportForm(InvoiceImportUserControl userControl, InvoiceImportParameter importParameter)
         {
@@ -149,7 +149,7 @@ namespace Converter.Invoice.View
             }
         }
 
-        private void AnalyticsNumberTextBoxTextBox_Validating(object sender, CancelEventArgs e)
+        private void AnalyticsNumberTextBox_Validating(object sender, CancelEventArgs e)
         {
             // Accepts 1 to 8 digits with no leading zero, so "1" and "4500" pass and "0" or "012"
             // fail. MaxLength already limits typing to 7 digits.
@@ -176,25 +176,25 @@ namespace Converter.Invoice.View
 
         private void SetMethodOfPaymentsButton_Click(object sender, EventArgs e)
         {
-            using (SetMethodsOfPaymentForm _setMethodsOfPaymentForm = new SetMethodsOfPaymentForm(importParameter.MethodOfPayments))
+            using (SetMethodsOfPaymentForm setMethodsOfPaymentForm = new SetMethodsOfPaymentForm(importParameter.MethodOfPayments))
             {
-                _ = _setMethodsOfPaymentForm.ShowDialog();
+                setMethodsOfPaymentForm.ShowDialog();
             }
         }
 
         private void RevenueBrokenDownByVATKeyButton_Click(object sender, EventArgs e)
         {
-            using (RevenueBrokenDownByVATKeyForm _revenueBrokenDownByVATKeyForm = new RevenueBrokenDownByVATKeyForm(importParameter.AccountingConstants))
+            using (RevenueBrokenDownByVATKeyForm revenueBrokenDownByVATKeyForm = new RevenueBrokenDownByVATKeyForm(importParameter.AccountingConstants))
             {
-                _ = _revenueBrokenDownByVATKeyForm.ShowDialog();
+                revenueBrokenDownByVATKeyForm.ShowDialog();
             }
         }
 
         private void RevenueBrokenDownByMethodOfPaymentsButton_Click(object sender, EventArgs e)
         {
-            using (RevenueBrokenDownByMethodOfPaymentsForm _revenueBrokenDownByMethodOfPaymentsForm = new RevenueBrokenDownByMethodOfPaymentsForm(importParameter.AccountingConstants))
+            using (RevenueBrokenDownByMethodOfPaymentsForm revenueBrokenDownByMethodOfPaymentsForm = new RevenueBrokenDownByMethodOfPaymentsForm(importParameter.AccountingConstants))
             {
-                _ = _revenueBrokenDownByMethodOfPaymentsForm.ShowDialog();
+                revenueBrokenDownByMethodOfPaymentsForm.ShowDialog();
             }
         }
 
@@ -209,7 +209,7 @@ namespace Converter.Invoice.View
                     return;
                 }
 
-                InitializesImportParameter();
+                InitializeImportParameter();
 
                 // True means stop. Either the user declined to overwrite the existing transfer
                 // files or deleting them failed.
@@ -261,13 +261,13 @@ namespace Converter.Invoice.View
         private void RevenueBrokenDownByVATKeyRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             revenueBrokenDownByVATKeyButton.Enabled = true;
-            revenueBrokenDownByMethodOfPayments.Enabled = false;
+            revenueBrokenDownByMethodOfPaymentsButton.Enabled = false;
         }
 
         private void RevenueBrokenDownByMethodOfPaymentsRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             revenueBrokenDownByVATKeyButton.Enabled = false;
-            revenueBrokenDownByMethodOfPayments.Enabled = true;
+            revenueBrokenDownByMethodOfPaymentsButton.Enabled = true;
         }
 
         private void ImportToCashOnHandJournal_CheckedChanged(object sender, EventArgs e)
@@ -276,7 +276,7 @@ namespace Converter.Invoice.View
             // fields stay disabled until it is ticked.
             cashOnHandJournalLabel.Enabled = importToCashOnHandJournalCheckBox.Checked;
             cashOnHandJournalTextBox.Enabled = importToCashOnHandJournalCheckBox.Checked;
-            cashOnHandLedgerAcountLabel.Enabled = importToCashOnHandJournalCheckBox.Checked;
+            cashOnHandLedgerAccountLabel.Enabled = importToCashOnHandJournalCheckBox.Checked;
             cashOnHandLedgerAccountTextBox.Enabled = importToCashOnHandJournalCheckBox.Checked;
             // A disabled field is not validated, so an error it had would block the import.
             if (!importToCashOnHandJournalCheckBox.Checked)
@@ -345,7 +345,7 @@ namespace Converter.Invoice.View
             negativeRoundingLedgerAccountTextBox.KeyPress += TextBox_KeyPress;
             cashOnHandLedgerAccountTextBox.KeyPress += TextBox_KeyPress;
 
-            analyticsNumberTextBox.Validating += AnalyticsNumberTextBoxTextBox_Validating;
+            analyticsNumberTextBox.Validating += AnalyticsNumberTextBox_Validating;
             customerJournalTextBox.Validating += JournalTextBox_Validating;
             customerLedgerAccountTextBox.Validating += LedgerAccountTextBox_Validating;
             positiveRoundingLedgerAccountTextBox.Validating += LedgerAccountTextBox_Validating;
@@ -360,7 +360,7 @@ namespace Converter.Invoice.View
             // boxes are skipped and keep whatever error they last had.
             this.ValidateChildren();
 
-            bool isValid = false;
+            bool hasError = false;
 
             if (errorProvider.GetError(analyticsNumberTextBox) != "" ||
                 errorProvider.GetError(customerJournalTextBox) != "" ||
@@ -370,13 +370,13 @@ namespace Converter.Invoice.View
                 errorProvider.GetError(cashOnHandJournalTextBox) != "" ||
                 errorProvider.GetError(cashOnHandLedgerAccountTextBox) != "")
             {
-                isValid = true;
+                hasError = true;
             }
 
-            return isValid;
+            return hasError;
         }
 
-        private void InitializesImportParameter()
+        private void InitializeImportParameter()
         {
             // This cannot throw for a value that passed validation, because only such values reach
             // this point.
@@ -604,14 +604,14 @@ namespace Converter.Invoice.View
             tableLayoutPanel9 = new TableLayoutPanel();
             cashOnHandLedgerAccountTextBox = new TextBox();
             cashOnHandJournalLabel = new Label();
-            cashOnHandLedgerAcountLabel = new Label();
+            cashOnHandLedgerAccountLabel = new Label();
             cashOnHandJournalTextBox = new TextBox();
             setMethodOfPaymentsButton = new Button();
             tableLayoutPanel10 = new TableLayoutPanel();
             revenueBrokenDownByVATKeyRadioButton = new RadioButton();
             revenueBrokenDownByMethodOfPaymentsRadioButton = new RadioButton();
             revenueBrokenDownByVATKeyButton = new Button();
-            revenueBrokenDownByMethodOfPayments = new Button();
+            revenueBrokenDownByMethodOfPaymentsButton = new Button();
             tableLayoutPanel1.SuspendLayout();
             tableLayoutPanel2.SuspendLayout();
             flowLayoutPanel1.SuspendLayout();
@@ -976,7 +976,7 @@ namespace Converter.Invoice.View
             tableLayoutPanel9.ColumnStyles.Add(new ColumnStyle());
             tableLayoutPanel9.Controls.Add(cashOnHandLedgerAccountTextBox, 1, 1);
             tableLayoutPanel9.Controls.Add(cashOnHandJournalLabel, 0, 0);
-            tableLayoutPanel9.Controls.Add(cashOnHandLedgerAcountLabel, 0, 1);
+            tableLayoutPanel9.Controls.Add(cashOnHandLedgerAccountLabel, 0, 1);
             tableLayoutPanel9.Controls.Add(cashOnHandJournalTextBox, 1, 0);
             tableLayoutPanel9.Location = new Point(3, 29);
             tableLayoutPanel9.Name = "tableLayoutPanel9";
@@ -1007,15 +1007,15 @@ namespace Converter.Invoice.View
             cashOnHandJournalLabel.TabIndex = 0;
             cashOnHandJournalLabel.Text = "Pénztár napló:";
 
-            // cashOnHandLedgerAcountLabel
-            cashOnHandLedgerAcountLabel.Anchor = AnchorStyles.Right;
-            cashOnHandLedgerAcountLabel.AutoSize = true;
-            cashOnHandLedgerAcountLabel.Enabled = false;
-            cashOnHandLedgerAcountLabel.Location = new Point(3, 34);
-            cashOnHandLedgerAcountLabel.Name = "cashOnHandLedgerAcountLabel";
-            cashOnHandLedgerAcountLabel.Size = new Size(128, 16);
-            cashOnHandLedgerAcountLabel.TabIndex = 1;
-            cashOnHandLedgerAcountLabel.Text = "Pénztár főkönyvi sz.:";
+            // cashOnHandLedgerAccountLabel
+            cashOnHandLedgerAccountLabel.Anchor = AnchorStyles.Right;
+            cashOnHandLedgerAccountLabel.AutoSize = true;
+            cashOnHandLedgerAccountLabel.Enabled = false;
+            cashOnHandLedgerAccountLabel.Location = new Point(3, 34);
+            cashOnHandLedgerAccountLabel.Name = "cashOnHandLedgerAccountLabel";
+            cashOnHandLedgerAccountLabel.Size = new Size(128, 16);
+            cashOnHandLedgerAccountLabel.TabIndex = 1;
+            cashOnHandLedgerAccountLabel.Text = "Pénztár főkönyvi sz.:";
 
             // cashOnHandJournalTextBox
             cashOnHandJournalTextBox.Enabled = false;
@@ -1045,7 +1045,7 @@ namespace Converter.Invoice.View
             tableLayoutPanel10.Controls.Add(revenueBrokenDownByVATKeyRadioButton, 0, 0);
             tableLayoutPanel10.Controls.Add(revenueBrokenDownByMethodOfPaymentsRadioButton, 0, 1);
             tableLayoutPanel10.Controls.Add(revenueBrokenDownByVATKeyButton, 1, 0);
-            tableLayoutPanel10.Controls.Add(revenueBrokenDownByMethodOfPayments, 1, 1);
+            tableLayoutPanel10.Controls.Add(revenueBrokenDownByMethodOfPaymentsButton, 1, 1);
             tableLayoutPanel10.Location = new Point(3, 167);
             tableLayoutPanel10.Name = "tableLayoutPanel10";
             tableLayoutPanel10.RowCount = 2;
@@ -1091,16 +1091,16 @@ namespace Converter.Invoice.View
             revenueBrokenDownByVATKeyButton.UseVisualStyleBackColor = true;
             revenueBrokenDownByVATKeyButton.Click += RevenueBrokenDownByVATKeyButton_Click;
 
-            // revenueBrokenDownByMethodOfPayments
-            revenueBrokenDownByMethodOfPayments.AutoSize = true;
-            revenueBrokenDownByMethodOfPayments.Enabled = false;
-            revenueBrokenDownByMethodOfPayments.Location = new Point(252, 35);
-            revenueBrokenDownByMethodOfPayments.Name = "revenueBrokenDownByMethodOfPayments";
-            revenueBrokenDownByMethodOfPayments.Size = new Size(185, 26);
-            revenueBrokenDownByMethodOfPayments.TabIndex = 2;
-            revenueBrokenDownByMethodOfPayments.Text = "Főkönyvi számok beállítása";
-            revenueBrokenDownByMethodOfPayments.UseVisualStyleBackColor = true;
-            revenueBrokenDownByMethodOfPayments.Click += RevenueBrokenDownByMethodOfPaymentsButton_Click;
+            // revenueBrokenDownByMethodOfPaymentsButton
+            revenueBrokenDownByMethodOfPaymentsButton.AutoSize = true;
+            revenueBrokenDownByMethodOfPaymentsButton.Enabled = false;
+            revenueBrokenDownByMethodOfPaymentsButton.Location = new Point(252, 35);
+            revenueBrokenDownByMethodOfPaymentsButton.Name = "revenueBrokenDownByMethodOfPaymentsButton";
+            revenueBrokenDownByMethodOfPaymentsButton.Size = new Size(185, 26);
+            revenueBrokenDownByMethodOfPaymentsButton.TabIndex = 2;
+            revenueBrokenDownByMethodOfPaymentsButton.Text = "Főkönyvi számok beállítása";
+            revenueBrokenDownByMethodOfPaymentsButton.UseVisualStyleBackColor = true;
+            revenueBrokenDownByMethodOfPaymentsButton.Click += RevenueBrokenDownByMethodOfPaymentsButton_Click;
 
             // ImportForm
             AutoScaleDimensions = new SizeF(8F, 16F);
