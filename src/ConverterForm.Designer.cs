@@ -34,7 +34,7 @@ namespace Converter
 			this.feladásToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.navXmlImportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.szamlazzHuCsvImportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.navOnlineSzamlaXmlImportStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.navOnlineSzamlaXmlImportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.bankImportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.registrationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.manualToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -74,7 +74,7 @@ namespace Converter
 			this.feladásToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.navXmlImportToolStripMenuItem,
 			this.szamlazzHuCsvImportToolStripMenuItem,
-			this.navOnlineSzamlaXmlImportStripMenuItem,
+			this.navOnlineSzamlaXmlImportToolStripMenuItem,
 			this.bankImportToolStripMenuItem});
 			this.feladásToolStripMenuItem.Name = "feladásToolStripMenuItem";
 			resources.ApplyResources(this.feladásToolStripMenuItem, "feladásToolStripMenuItem");
@@ -91,11 +91,11 @@ namespace Converter
 			resources.ApplyResources(this.szamlazzHuCsvImportToolStripMenuItem, "szamlazzHuCsvImportToolStripMenuItem");
 			this.szamlazzHuCsvImportToolStripMenuItem.Click += new System.EventHandler(this.SzamlazzHuCsvImportToolStripMenuItem_Click);
 			// 
-			// navOnlineSzamlaXmlImportStripMenuItem
+			// navOnlineSzamlaXmlImportToolStripMenuItem
 			// 
-			this.navOnlineSzamlaXmlImportStripMenuItem.Name = "navOnlineSzamlaXmlImportStripMenuItem";
-			resources.ApplyResources(this.navOnlineSzamlaXmlImportStripMenuItem, "navOnlineSzamlaXmlImportStripMenuItem");
-			this.navOnlineSzamlaXmlImportStripMenuItem.Click += new System.EventHandler(this.NavOnlineSzamlaXmlImportToolStripMenuItem_Click);
+			this.navOnlineSzamlaXmlImportToolStripMenuItem.Name = "navOnlineSzamlaXmlImportToolStripMenuItem";
+			resources.ApplyResources(this.navOnlineSzamlaXmlImportToolStripMenuItem, "navOnlineSzamlaXmlImportToolStripMenuItem");
+			this.navOnlineSzamlaXmlImportToolStripMenuItem.Click += new System.EventHandler(this.NavOnlineSzamlaXmlImportToolStripMenuItem_Click);
 			// 
 			// bankImportToolStripMenuItem
 			// 
@@ -201,6 +201,6 @@ namespace Converter
 		private System.Windows.Forms.ToolStripMenuItem bankImportToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem szamlazzHuCsvImportToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem navXmlImportToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem navOnlineSzamlaXmlImportStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem navOnlineSzamlaXmlImportToolStripMenuItem;
 	}
 }

@@ -53,11 +53,11 @@ namespace Converter
 		}
 
 		/// <summary>
-		/// NavOnlineSzamlaXmlImportStripMenuItem
+		/// NavOnlineSzamlaXmlImportToolStripMenuItem
 		/// </summary>
-		public ToolStripMenuItem NavOnlineSzamlaXmlImportStripMenuItem
+		public ToolStripMenuItem NavOnlineSzamlaXmlImportToolStripMenuItem
 		{
-			get { return this.navOnlineSzamlaXmlImportStripMenuItem; }
+			get { return this.navOnlineSzamlaXmlImportToolStripMenuItem; }
 		}
 
 		/// <summary>
@@ -123,7 +123,7 @@ namespace Converter
 		{
 			this.navXmlImportToolStripMenuItem.Checked = false;
 			this.szamlazzHuCsvImportToolStripMenuItem.Checked = false;
-			this.navOnlineSzamlaXmlImportStripMenuItem.Checked = false;
+			this.navOnlineSzamlaXmlImportToolStripMenuItem.Checked = false;
 			this.bankImportToolStripMenuItem.Checked = false;
 		}
 
@@ -226,7 +226,7 @@ namespace Converter
 		{
 			//Üzenetek stringként eltárolva
 			String messageBoxMessage = "Biztosan bezárja a képernyőt? A megkezdett munkája elveszik!";
-			String messageBoxCaptain = "Kilépés?";
+			String messageBoxCaption = "Kilépés?";
 			if (!navXmlImportToolStripMenuItem.Checked)
 			{
 				// Cell (0, 0) holds the open import screen, if there is one. The status bar is in
@@ -234,7 +234,7 @@ namespace Converter
 				// would be lost.
 				if (tableLayoutPanel.GetControlFromPosition(0, 0) != null)
 				{
-					if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 					{
 						return;
 					}	
@@ -249,7 +249,7 @@ namespace Converter
                 navXmlImportToolStripMenuItem.Checked = true;
 				//A többi bepipált menüelem lekapcsolása
 				this.szamlazzHuCsvImportToolStripMenuItem.Checked = false;
-				this.navOnlineSzamlaXmlImportStripMenuItem.Checked = false;
+				this.navOnlineSzamlaXmlImportToolStripMenuItem.Checked = false;
 				this.bankImportToolStripMenuItem.Checked = false;
 				//NAV XML import felület
 				InvoiceImportUserControl userControl = new InvoiceImportUserControl("Kimenő számlák feladása - Adóhatósági XML", this) {Dock = DockStyle.Fill };
@@ -257,7 +257,7 @@ namespace Converter
                 //NAV XML import controller
                 NavXmlImportController controller = new NavXmlImportController(userControl, "XML fálj|*.xml");
 
-                //Controllerhez a Userontrol beállítása
+                //Controllerhez a UserControl beállítása
                 userControl.SetController(controller);
 
 				tableLayoutPanel.Controls.Add(userControl, 0, 0);
@@ -269,7 +269,7 @@ namespace Converter
             }
             else
 			{
-				if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+				if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				{
 					return;
 				}
@@ -286,12 +286,12 @@ namespace Converter
 		{
 			//Üzenetek stringként eltárolva
 			String messageBoxMessage = "Biztosan bezárja a képernyőt? A megkezdett munkája elveszik!";
-			String messageBoxCaptain = "Kilépés?";
+			String messageBoxCaption = "Kilépés?";
 			if (!szamlazzHuCsvImportToolStripMenuItem.Checked)
 			{
 				if (tableLayoutPanel.GetControlFromPosition(0, 0) != null)
 				{
-					if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 					{
 						return;
 					}	
@@ -300,7 +300,7 @@ namespace Converter
                 szamlazzHuCsvImportToolStripMenuItem.Checked = true;
 				//A többi bepipált menüelem lekapcsolása
 				this.navXmlImportToolStripMenuItem.Checked = false;
-				this.navOnlineSzamlaXmlImportStripMenuItem.Checked = false;
+				this.navOnlineSzamlaXmlImportToolStripMenuItem.Checked = false;
 				this.bankImportToolStripMenuItem.Checked = false;
                 //Számlazz.hu CSV import felület
                 InvoiceImportUserControl userControl = new InvoiceImportUserControl("Kimenő számlák feladása - Számlázz.hu", this) {Dock = DockStyle.Fill };
@@ -308,7 +308,7 @@ namespace Converter
                 //Számlazz.hu import controller
                 SzamlazzHuImportController controller = new SzamlazzHuImportController(userControl, "CSV fálj|*.csv");
 
-                //Controllerhez a Userontrol beállítása
+                //Controllerhez a UserControl beállítása
                 userControl.SetController(controller);
 
 
@@ -319,7 +319,7 @@ namespace Converter
 			}
 			else
 			{
-				if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+				if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				{
 					return;
 				}
@@ -334,18 +334,18 @@ namespace Converter
         {
             //Üzenetek stringként eltárolva
             String messageBoxMessage = "Biztosan bezárja a képernyőt? A megkezdett munkája elveszik!";
-            String messageBoxCaptain = "Kilépés?";
-            if (!navOnlineSzamlaXmlImportStripMenuItem.Checked)
+            String messageBoxCaption = "Kilépés?";
+            if (!navOnlineSzamlaXmlImportToolStripMenuItem.Checked)
             {
                 if (tableLayoutPanel.GetControlFromPosition(0, 0) != null)
                 {
-                    if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         return;
                     }
                     this.tableLayoutPanel.Controls.RemoveAt(1);
                 }
-                navOnlineSzamlaXmlImportStripMenuItem.Checked = true;
+                navOnlineSzamlaXmlImportToolStripMenuItem.Checked = true;
                 //A többi bepipált menüelem lekapcsolása
                 this.szamlazzHuCsvImportToolStripMenuItem.Checked = false;
                 this.navXmlImportToolStripMenuItem.Checked = false;
@@ -356,7 +356,7 @@ namespace Converter
                 //NAV Online számla XML import controller
                 NavOnlineInvoiceImportController controller = new NavOnlineInvoiceImportController(userControl, "XML fálj|*.xml");
 
-                //Controllerhez a Userontrol beállítása
+                //Controllerhez a UserControl beállítása
                 userControl.SetController(controller);
 
                 tableLayoutPanel.Controls.Add(userControl, 0, 0);
@@ -366,11 +366,11 @@ namespace Converter
             }
             else
             {
-                if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;
                 }
-                navOnlineSzamlaXmlImportStripMenuItem.Checked = false;
+                navOnlineSzamlaXmlImportToolStripMenuItem.Checked = false;
                 this.tableLayoutPanel.Controls.RemoveAt(1);
                 settingsToolStripMenuItem.Enabled = true;
                 registrationToolStripMenuItem.Enabled = true;
@@ -392,12 +392,12 @@ namespace Converter
 			{
 				//Üzenetek stringként eltárolva
 				String messageBoxMessage = "Biztosan bezárja a képernyőt? A megkezdett munkája elveszik!";
-				String messageBoxCaptain = "Kilépés?";
+				String messageBoxCaption = "Kilépés?";
 				if (!bankImportToolStripMenuItem.Checked)
 				{
 					if (tableLayoutPanel.GetControlFromPosition(0, 0) != null)
 					{
-						if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+						if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 						{
 							return;
 						}	
@@ -407,7 +407,7 @@ namespace Converter
 					//A többi bepipált menüelem lekapcsolása
 					this.navXmlImportToolStripMenuItem.Checked = false;
 					this.szamlazzHuCsvImportToolStripMenuItem.Checked = false;
-					this.navOnlineSzamlaXmlImportStripMenuItem.Checked = false;
+					this.navOnlineSzamlaXmlImportToolStripMenuItem.Checked = false;
                     //Bank import felület
                     BankImportUserControl userControl = new BankImportUserControl(this) { Dock = DockStyle.Fill };
 					tableLayoutPanel.Controls.Add(userControl, 0, 0);
@@ -417,7 +417,7 @@ namespace Converter
 				}
 				else
 				{
-					if (MessageBox.Show(messageBoxMessage, messageBoxCaptain, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+					if (MessageBox.Show(messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
 					{
 						return;
 					}

@@ -48,7 +48,7 @@ namespace Converter.Tests
             string companyFolder = SzamlazzHuTests.CompanyFolder();
             string file = WriteInvoices(Invoice("N-1", "2018-10-03", "Árvíztűrő Kft.", Detailed, "HUF", StandardRates), Invoice("N-2", "2018-10-04", "Foreign GmbH", Simple, "EUR", StandardRates));
 
-            SzamlazzHuTests.Feladas(f => f.NavOnlineSzamlaXmlImportStripMenuItem, file, companyFolder, new[] { SzamlazzHuTests.Tovabb }, form => { });
+            SzamlazzHuTests.Feladas(f => f.NavOnlineSzamlaXmlImportToolStripMenuItem, file, companyFolder, new[] { SzamlazzHuTests.Tovabb }, form => { });
 
             DataRow felkisz = SzamlazzHuTests.ReadBack(companyFolder, "FELKISZ").Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "00001", "N-1", "27", "05", 1000m, 200m, 270m, 10m, 1480m, new DateTime(2018, 10, 25) },

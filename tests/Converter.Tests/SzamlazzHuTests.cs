@@ -90,7 +90,7 @@ namespace Converter.Tests
         [Theory]
         [InlineData(nameof(ConverterForm.SzamlazzHuCsvImportToolStripMenuItem), "<?xml version=\"1.0\"?>\n<szamlak>\n</szamlak>")]
         [InlineData(nameof(ConverterForm.NavXmlImportToolStripMenuItem), "<Invoices xmlns=\"http://schemas.nav.gov.hu/dto/invoices\"/>")]
-        [InlineData(nameof(ConverterForm.NavOnlineSzamlaXmlImportStripMenuItem), "<szamlak xmlns=\"http://schemas.nav.gov.hu/2013/szamla\"/>")]
+        [InlineData(nameof(ConverterForm.NavOnlineSzamlaXmlImportToolStripMenuItem), "<szamlak xmlns=\"http://schemas.nav.gov.hu/2013/szamla\"/>")]
         public void AFileOfAnotherKindGivesTheScreensMessage(string menuItem, string content)
         {
             TestDatabase.Create();
