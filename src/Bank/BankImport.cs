@@ -50,9 +50,9 @@ namespace Converter.Bank
             if (softwareType == AccountingSoftwareType.UJEGYKE) {
                 // Text longer than the allowed length is cut to that many characters; shorter text
                 // is kept as is. The length depends on the target software type.
-                text = text.Length > Converter.Resources.GlobalStrings.UJEGYKE_SZOVEG_MEZO_HOSSZA ? text.Substring(0, Converter.Resources.GlobalStrings.UJEGYKE_SZOVEG_MEZO_HOSSZA) : text;
+                text = text.Length > GlobalStrings.UJEGYKE_SZOVEG_MEZO_HOSSZA ? text.Substring(0, GlobalStrings.UJEGYKE_SZOVEG_MEZO_HOSSZA) : text;
             } else {
-                text = text.Length > Converter.Resources.GlobalStrings.WUJEGYKE_SZOVEG_MEZO_HOSSZA ? text.Substring(0, Converter.Resources.GlobalStrings.WUJEGYKE_SZOVEG_MEZO_HOSSZA) : text;
+                text = text.Length > GlobalStrings.WUJEGYKE_SZOVEG_MEZO_HOSSZA ? text.Substring(0, GlobalStrings.WUJEGYKE_SZOVEG_MEZO_HOSSZA) : text;
             }
 
             // Values must follow the column order set in InitializeBankImportDataTable; the first

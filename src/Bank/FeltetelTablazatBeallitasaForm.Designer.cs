@@ -245,7 +245,7 @@ namespace Converter.Bank
             this.Text = "Bank import beállítása";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FeltetelTablazatBeallitasaForm_FormClosing);
             this.Load += new System.EventHandler(this.FeltetelTablazatBeallitasaForm_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BankImportBeallitasForm_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FeltetelTablazatBeallitasaForm_KeyDown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.flowLayoutPanel1.ResumeLayout(false);

@@ -109,25 +109,25 @@ namespace Converter.Bank
             {
                 // An unknown operation code leaves the cell empty.
                 string muvelet = string.Empty;
-                if (feltetel.Muvelet == "=")
+                if (feltetel.Muvelet == Condition.MuveletTipusok.EGYENLO)
                 {
                     muvelet = EGYENLO_MUVELET_MEGNEVEZESE;
                 }
-                else if (feltetel.Muvelet == "t")
+                else if (feltetel.Muvelet == Condition.MuveletTipusok.TARTALMAZZA)
                 {
                     muvelet = TARTALMAZZA_MUVELET_MEGNEVEZESE;
                 }
-                else if (feltetel.Muvelet == "k")
+                else if (feltetel.Muvelet == Condition.MuveletTipusok.KEZDETE)
                 {
                     muvelet = KEZDETE_MUVELET_MEGNEVEZESE;
                 }
-                else if (feltetel.Muvelet == "v")
+                else if (feltetel.Muvelet == Condition.MuveletTipusok.VEGE)
                 {
                     muvelet = VEGE_MUVELET_MEGNEVEZESE;
                 }
 
                 // Any type code other than "j" is shown as debit.
-                string tranzakcioTipus = feltetel.TranzakcioTipusa == "j"
+                string tranzakcioTipus = feltetel.TranzakcioTipusa == Condition.TranzakcioTipusok.JOVAIRAS
                     ? JOVAIRAS_TRANZAKCIO_TIPUS_MEGNEVEZESE
                     : TERHELES_TRANZAKCIO_TIPUS_MEGNEVEZESE;
 
@@ -295,26 +295,26 @@ namespace Converter.Bank
                 string muvelet = "";
                 if (row.Cells[GlobalStrings.OPERATION_COLUMN_NAME].Value.ToString() == EGYENLO_MUVELET_MEGNEVEZESE)
                 {
-                    muvelet = "=";
+                    muvelet = Condition.MuveletTipusok.EGYENLO;
                 }
                 else if (row.Cells[GlobalStrings.OPERATION_COLUMN_NAME].Value.ToString() == TARTALMAZZA_MUVELET_MEGNEVEZESE)
                 {
-                    muvelet = "t";
+                    muvelet = Condition.MuveletTipusok.TARTALMAZZA;
                 }
                 else if (row.Cells[GlobalStrings.OPERATION_COLUMN_NAME].Value.ToString() == VEGE_MUVELET_MEGNEVEZESE)
                 {
-                    muvelet = "v";
+                    muvelet = Condition.MuveletTipusok.VEGE;
                 }
                 else if (row.Cells[GlobalStrings.OPERATION_COLUMN_NAME].Value.ToString() == KEZDETE_MUVELET_MEGNEVEZESE)
                 {
-                    muvelet = "k";
+                    muvelet = Condition.MuveletTipusok.KEZDETE;
                 }
 
                 // Every type other than credit is stored as "t". That is the debit code, separate
                 // from the "t" operation code.
                 string tranzakcioTipus = row.Cells[GlobalStrings.TRANSACTION_TYPE_COLUMN_NAME].Value.ToString() == JOVAIRAS_TRANZAKCIO_TIPUS_MEGNEVEZESE
-                    ? "j"
-                    : "t";
+                    ? Condition.TranzakcioTipusok.JOVAIRAS
+                    : Condition.TranzakcioTipusok.TERHELES;
 
                 feltetelek.Add(new Condition
                 {
@@ -400,7 +400,7 @@ namespace Converter.Bank
         /// </summary>
         /// <param name="sender">Az eseményt kiváltó objektum</param>
         /// <param name="e">Az esemény argumentuma</param>
-        private void BankImportBeallitasForm_KeyDown(object sender, KeyEventArgs e)
+        private void FeltetelTablazatBeallitasaForm_KeyDown(object sender, KeyEventArgs e)
         {
             // Ctrl+Enter is checked before Escape and returns, so one key event triggers at most
             // one button.
@@ -412,7 +412,7 @@ namespace Converter.Bank
 
             if (e.KeyCode == Keys.Escape)
             {
-                kilepesButton.PerformClick(); ;
+                kilepesButton.PerformClick();
             }
         }
 

@@ -108,7 +108,7 @@ namespace Converter.Bank.View
             this.startDateTimePicker.Name = "startDateTimePicker";
             this.startDateTimePicker.Size = new System.Drawing.Size(110, 26);
             this.startDateTimePicker.TabIndex = 1;
-            this.startDateTimePicker.ValueChanged += new System.EventHandler(this.TolDTP_ValueChanged);
+            this.startDateTimePicker.ValueChanged += new System.EventHandler(this.StartDateTimePicker_ValueChanged);
             // 
             // label2
             // 
@@ -128,7 +128,7 @@ namespace Converter.Bank.View
             this.endDateTimePicker.Name = "endDateTimePicker";
             this.endDateTimePicker.Size = new System.Drawing.Size(110, 26);
             this.endDateTimePicker.TabIndex = 3;
-            this.endDateTimePicker.ValueChanged += new System.EventHandler(this.IgDTP_ValueChanged);
+            this.endDateTimePicker.ValueChanged += new System.EventHandler(this.EndDateTimePicker_ValueChanged);
             // 
             // tableLayoutPanel3
             // 

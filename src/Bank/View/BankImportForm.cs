@@ -222,7 +222,7 @@ namespace Converter.Bank.View
             }
         }
 
-        private void TolDTP_ValueChanged(object sender, EventArgs e)
+        private void StartDateTimePicker_ValueChanged(object sender, EventArgs e)
         {
             // Keeps start <= end by moving the other picker. Its own ValueChanged then finds the
             // range valid, so the two handlers do not loop.
@@ -232,7 +232,7 @@ namespace Converter.Bank.View
             }
         }
 
-        private void IgDTP_ValueChanged(object sender, EventArgs e)
+        private void EndDateTimePicker_ValueChanged(object sender, EventArgs e)
         {
             if (this.startDateTimePicker.Value > this.endDateTimePicker.Value)
             {
