@@ -297,10 +297,7 @@ namespace Converter
                         command.Parameters.AddWithValue("AFAGYKOD2", item.Afagykod2);
                         command.Parameters.AddWithValue("AFAGYKOD3", item.Afagykod3);
                         command.Parameters.AddWithValue("AFAGYKOD4", item.Afagykod4);
-                        // KAMATSZAZ is passed as a double rather than the property's own type, so
-                        // the provider receives a floating-point value for this decimal(11, 0)
-                        // column.
-                        command.Parameters.AddWithValue("KAMATSZAZ", (double)item.Kamatszaz);
+                        command.Parameters.AddWithValue("KAMATSZAZ", item.Kamatszaz);
                         // KEREKIT is decimal(2, 0), so only values from -9 to 99 fit the field as
                         // it is declared.
                         command.Parameters.AddWithValue("KEREKIT", item.Kerekit);

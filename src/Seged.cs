@@ -154,9 +154,7 @@ namespace Converter
 
         public static DateTime EllenorizEsedekessegDatuma(szamla_tipus szamla)
         {
-            DateTime esedekesseg = szamla.nem_kotelezo.fiz_hatarido;
-            
-            return esedekesseg;
+            return szamla.nem_kotelezo.fiz_hatarido;
         }
 
         public static string GetUniqueHwID()

@@ -35,7 +35,7 @@ namespace Converter.FrameworkProgram.ImportStructure
 
         public Felnf(InvoiceImportDataTableRow konyvelendoSor)
         {
-            Bizev = KepezBizszam(konyvelendoSor.IssueDate);
+            Bizev = KepezBizev(konyvelendoSor.IssueDate);
             Honap = KepezHonap(konyvelendoSor.IssueDate);
             Bizdat = KepezBizdat(konyvelendoSor.IssueDate);
             Bizszam = konyvelendoSor.InvoiceNumber;
@@ -63,10 +63,9 @@ namespace Converter.FrameworkProgram.ImportStructure
         /// <summary>
         /// Returns the last two digits of a four-digit year, so 2023 gives "23".
         /// </summary>
-        private string KepezBizszam(DateTime kibocsatas_datuma)
+        private string KepezBizev(DateTime kibocsatasDatuma)
         {
-            var evek = kibocsatas_datuma.Year.ToString();
-            return evek.Substring(2, 2);
+            return kibocsatasDatuma.Year.ToString().Substring(2, 2);
         }
 
         /// <summary>

@@ -37,7 +37,6 @@ namespace Converter.Invoice.Import
             FelkiszLista.Clear();
             FelnfLista.Clear();
             WFelnfLista.Clear();
-            FelnfLista.Clear();
             FelntLista.Clear();
         }
 

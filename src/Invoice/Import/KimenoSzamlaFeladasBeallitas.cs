@@ -7,7 +7,7 @@ namespace Converter.Invoice.Import
     /// Export settings for outgoing invoice postings. The constructor creates the constants and the
     /// posting lists, and the getters only read them, so callers always share one instance of each.
     /// </summary>
-    public  class KimenoSzamlaFeladasBeallitas
+    public class KimenoSzamlaFeladasBeallitas
     {
         private AccountingConstants konyvelesiAllandok;
         private GeneraltFeladas generaltFeladas;

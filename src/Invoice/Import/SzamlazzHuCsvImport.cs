@@ -114,7 +114,7 @@ namespace Converter.Invoice.Import
 			Invoice invoice = new Invoice()
 			{
 				InvoiceNumber = invoiceDataGroup.Key,
-				IsAdvance = invoiceDataGroup.First()[1] == "ES" ? true : false,
+				IsAdvance = invoiceDataGroup.First()[1] == "ES",
 				IssueDate = DateTime.Parse(invoiceDataGroup.First()[3]),
 				DeliveryDate = DateTime.Parse(invoiceDataGroup.First()[4]),
 				ExpiryDate = DateTime.Parse(invoiceDataGroup.First()[5]),
