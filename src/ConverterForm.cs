@@ -207,9 +207,9 @@ namespace Converter
 				log.Error(exception);
                 MessageBox.Show("Nem sikerült ellenőrizni, hogy elérhető-e újabb program frissítés! Kérjük, ellenőrizze, hogy van-e internet hozzáférése!", "Figyelem!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
-			catch (Exception exception2)
+			catch (Exception exception)
 			{
-				log.Error(exception2);
+				log.Error(exception);
                 MessageBox.Show("Nem sikerült elindítani az alapértelmezett böngészőt!A frissítést a következő weboldalról tudja letölteni: https://www.vendor.example/win2letoltesek/", "Figyelem!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}

@@ -62,23 +62,23 @@ namespace Converter.Invoice
             // no error.
             if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYKE)
             {
-                var tempFelvevo = new Felvevo(konyvelendoSor);
-                importParameter.GeneraltFeladas.FelvevoLista.RemoveAll(x => x.Vsz == tempFelvevo.Vsz);
-                importParameter.GeneraltFeladas.FelvevoLista.Add(tempFelvevo);
+                var felvevo = new Felvevo(konyvelendoSor);
+                importParameter.GeneraltFeladas.FelvevoLista.RemoveAll(x => x.Vsz == felvevo.Vsz);
+                importParameter.GeneraltFeladas.FelvevoLista.Add(felvevo);
             }
             else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.WUJEGYKE)
             {
-                var tempFelvevo = new WFelvevo(konyvelendoSor);
-                importParameter.GeneraltFeladas.WFelvevoLista.RemoveAll(x => x.Vsz == tempFelvevo.Vsz);
-                importParameter.GeneraltFeladas.WFelvevoLista.Add(tempFelvevo);
+                var felvevo = new WFelvevo(konyvelendoSor);
+                importParameter.GeneraltFeladas.WFelvevoLista.RemoveAll(x => x.Vsz == felvevo.Vsz);
+                importParameter.GeneraltFeladas.WFelvevoLista.Add(felvevo);
             }
             else if (Program.globalSettings.AccountingSoftwareType == FrameworkProgram.AccountingSoftwareType.UJEGYSZ)
             {
                 // UJEGYSZ uses its own record type but writes into the same FelvevoLista as
                 // UJEGYKE.
-                var tempFelvevo = new UjegyszFelvevo(konyvelendoSor);
-                importParameter.GeneraltFeladas.FelvevoLista.RemoveAll(x => x.Vsz == tempFelvevo.Vsz);
-                importParameter.GeneraltFeladas.FelvevoLista.Add(tempFelvevo);
+                var felvevo = new UjegyszFelvevo(konyvelendoSor);
+                importParameter.GeneraltFeladas.FelvevoLista.RemoveAll(x => x.Vsz == felvevo.Vsz);
+                importParameter.GeneraltFeladas.FelvevoLista.Add(felvevo);
             }
         }
 
@@ -189,14 +189,14 @@ namespace Converter.Invoice
                 fizetesiMod = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment];
             }
 
-            var tempFelkisz = new Felkisz(konyvelendoSor, importParameter.IsCashAccounting)
+            var felkisz = new Felkisz(konyvelendoSor, importParameter.IsCashAccounting)
             {
                 Szamla = analyticsNumber + "",
                 Kamatszaz = Program.globalSettings.DefaultInterest,
                 Fizmod = fizetesiMod
             };
 
-            importParameter.GeneraltFeladas.FelkiszLista.Add(tempFelkisz);
+            importParameter.GeneraltFeladas.FelkiszLista.Add(felkisz);
         }
 
         private void GenerateFelnfDbfContent(InvoiceImportDataTableRow konyvelendoSor)
@@ -217,14 +217,14 @@ namespace Converter.Invoice
             // across rows and runs. It goes up even for rows that produce no cash-journal entry.
             importParameter.CustomerJournalNumber += 1;
 
-            var tempFelnf = new Felnf(konyvelendoSor)
+            var felnf = new Felnf(konyvelendoSor)
             {
                 Naplo = importParameter.AccountingConstants.CustomerJournal,
                 Sorszam = importParameter.CustomerJournalNumber + "",
                 KonyvelesiSzamlaSorszam = analyticsNumber + ""
             };
 
-            importParameter.GeneraltFeladas.FelnfLista.Add(tempFelnf);
+            importParameter.GeneraltFeladas.FelnfLista.Add(felnf);
 
             // A second header goes to the cash journal only when that option is on, the invoice's
             // payment method is mapped, the gross total is non-zero and the mapped payment code is
@@ -238,14 +238,14 @@ namespace Converter.Invoice
                 // sequence is independent of the customer journal.
                 importParameter.CashOnHandJournalNumber += 1;
 
-                var tempFelnfPenztar = new Felnf(konyvelendoSor)
+                var felnfPenztar = new Felnf(konyvelendoSor)
                 {
                     Naplo = importParameter.AccountingConstants.CashOnHandJournal,
                     Sorszam = importParameter.CashOnHandJournalNumber + "",
                     KonyvelesiSzamlaSorszam = analyticsNumber + ""
                 };
 
-                importParameter.GeneraltFeladas.FelnfLista.Add(tempFelnfPenztar);
+                importParameter.GeneraltFeladas.FelnfLista.Add(felnfPenztar);
             }
         }
 
@@ -257,14 +257,14 @@ namespace Converter.Invoice
         {
             importParameter.CustomerJournalNumber += 1;
 
-            var tempFelnf = new WFelnf(konyvelendoSor)
+            var felnf = new WFelnf(konyvelendoSor)
             {
                 Naplo = importParameter.AccountingConstants.CustomerJournal,
                 Sorszam = importParameter.CustomerJournalNumber + "",
                 KonyvelesiSzamlaSorszam = analyticsNumber + ""
             };
 
-            importParameter.GeneraltFeladas.WFelnfLista.Add(tempFelnf);
+            importParameter.GeneraltFeladas.WFelnfLista.Add(felnf);
 
             if (importParameter.IsImportToCashJournal
                 && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
@@ -273,14 +273,14 @@ namespace Converter.Invoice
             {
                 importParameter.CashOnHandJournalNumber += 1;
 
-                var tempFelnfPenztar = new WFelnf(konyvelendoSor)
+                var felnfPenztar = new WFelnf(konyvelendoSor)
                 {
                     Naplo = importParameter.AccountingConstants.CashOnHandJournal,
                     Sorszam = importParameter.CashOnHandJournalNumber + "",
                     KonyvelesiSzamlaSorszam = analyticsNumber + ""
                 };
 
-                importParameter.GeneraltFeladas.WFelnfLista.Add(tempFelnfPenztar);
+                importParameter.GeneraltFeladas.WFelnfLista.Add(felnfPenztar);
             }
         }
 

@@ -225,7 +225,7 @@ namespace Converter.Invoice.Import
             }
 
             // The value added comes from the absolute amount, not the signed total.
-            decimal cashRefundToCustomerWithRounding = grossTotal + Seged.KerekitesKiszamitasa(grossTotal);
+            decimal cashAmountWithRounding = grossTotal + Seged.KerekitesKiszamitasa(grossTotal);
 
             Felnt cashOnHandAccountingEntry = new Felnt()
             {
@@ -233,7 +233,7 @@ namespace Converter.Invoice.Import
                 Sorszam  = importParameter.CashOnHandJournalNumber.ToString(),
                 TK       = tk,
                 Fokszam  = importParameter.AccountingConstants.CashOnHandLedgerAccount,
-                Ossz     = cashRefundToCustomerWithRounding,
+                Ossz     = cashAmountWithRounding,
                 Alapafa  = "",
                 Afagykod = "",
                 Afakod   = "",
@@ -257,7 +257,7 @@ namespace Converter.Invoice.Import
                 grossTotal = Math.Abs(grossTotal);
             }
 
-            decimal cashRefundToCustomerWithRounding = grossTotal + Seged.KerekitesKiszamitasa(grossTotal);
+            decimal cashAmountWithRounding = grossTotal + Seged.KerekitesKiszamitasa(grossTotal);
 
             Felnt customerAccountingEntry = new Felnt()
             {
@@ -265,7 +265,7 @@ namespace Converter.Invoice.Import
                 Sorszam  = importParameter.CashOnHandJournalNumber.ToString(),
                 TK       = tk,
                 Fokszam  = importParameter.AccountingConstants.CustomerLedgerAccount,
-                Ossz     = cashRefundToCustomerWithRounding,
+                Ossz     = cashAmountWithRounding,
                 Alapafa  = "",
                 Afagykod = "",
                 Afakod   = "",
