@@ -1,4 +1,5 @@
 using Converter.Invoice;
+using Converter.Resources;
 using System;
 
 namespace Converter.FrameworkProgram.ImportStructure
@@ -25,7 +26,7 @@ namespace Converter.FrameworkProgram.ImportStructure
         /// The ledger-account sequence prefix counts toward the 25-character limit, so a long
         /// prefix cuts the customer-name text short.
         /// </summary>
-        public virtual string Szoveg { get => (KonyvelesiSzamlaSorszam + szoveg).Length <= 25 ? (KonyvelesiSzamlaSorszam + szoveg) : (KonyvelesiSzamlaSorszam + szoveg).Substring(0, 25); set => szoveg = value; }
+        public virtual string Szoveg { get => (KonyvelesiSzamlaSorszam + szoveg).Length <= GlobalStrings.UJEGYKE_SZOVEG_MEZO_HOSSZA ? (KonyvelesiSzamlaSorszam + szoveg) : (KonyvelesiSzamlaSorszam + szoveg).Substring(0, GlobalStrings.UJEGYKE_SZOVEG_MEZO_HOSSZA); set => szoveg = value; }
         public DateTime Teljdat { get; set; }
         public string KonyvelesiSzamlaSorszam { get; set; }
         public string Nfvsz { get; set; }

@@ -1,4 +1,5 @@
 using Converter.Invoice;
+using Converter.Resources;
 
 namespace Converter.FrameworkProgram.ImportStructure
 {
@@ -12,6 +13,6 @@ namespace Converter.FrameworkProgram.ImportStructure
         /// Raises the limit to 40 characters. With no setter declared here, assignments go through
         /// the base setter.
         /// </summary>
-        public override string Szoveg { get => (KonyvelesiSzamlaSorszam + szoveg).Length <= 40 ? (KonyvelesiSzamlaSorszam + szoveg) : (KonyvelesiSzamlaSorszam + szoveg).Substring(0, 40);}
+        public override string Szoveg { get => (KonyvelesiSzamlaSorszam + szoveg).Length <= GlobalStrings.WUJEGYKE_SZOVEG_MEZO_HOSSZA ? (KonyvelesiSzamlaSorszam + szoveg) : (KonyvelesiSzamlaSorszam + szoveg).Substring(0, GlobalStrings.WUJEGYKE_SZOVEG_MEZO_HOSSZA);}
     }
 }
