@@ -176,24 +176,13 @@ namespace Converter.Invoice
             }
         }
 
-        /// <summary>
-        /// Payment code "2" is the default used when the invoice's payment method is not in the
-        /// payment-method mapping, such as an invoice without a payment method.
-        /// </summary>
         private void GenerateFelkiszDbfContent(InvoiceImportDataTableRow konyvelendoSor)
         {
-            string fizetesiMod = Resources.GlobalStrings.TRANSFER_PAYMENT_CODE;
-
-            if (importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment))
-            {
-                fizetesiMod = importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment];
-            }
-
             var felkisz = new Felkisz(konyvelendoSor, importParameter.IsCashAccounting)
             {
                 Szamla = analyticsNumber + "",
                 Kamatszaz = Program.globalSettings.DefaultInterest,
-                Fizmod = fizetesiMod
+                Fizmod = importParameter.GetPaymentCode(konyvelendoSor.MethodOfPayment)
             };
 
             importParameter.GeneraltFeladas.FelkiszLista.Add(felkisz);
@@ -226,13 +215,11 @@ namespace Converter.Invoice
 
             importParameter.GeneraltFeladas.FelnfLista.Add(felnf);
 
-            // A second header goes to the cash journal only when that option is on, the invoice's
-            // payment method is mapped, the gross total is non-zero and the mapped payment code is
-            // "4". Because of the short-circuit, the indexer is never reached for an unmapped one.
+            // A second header goes to the cash journal only when that option is on, the gross
+            // total is non-zero and the invoice's payment method is mapped to payment code "4".
             if (importParameter.IsImportToCashJournal
-                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
                 && konyvelendoSor.GrossTotal != 0
-                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == Resources.GlobalStrings.CASH_PAYMENT_CODE)
+                && importParameter.GetPaymentCode(konyvelendoSor.MethodOfPayment) == Resources.GlobalStrings.CASH_PAYMENT_CODE)
             {
                 // The cash-journal counter moves only for rows that get a cash header, so its
                 // sequence is independent of the customer journal.
@@ -267,9 +254,8 @@ namespace Converter.Invoice
             importParameter.GeneraltFeladas.WFelnfLista.Add(felnf);
 
             if (importParameter.IsImportToCashJournal
-                && importParameter.MethodOfPayments.ContainsKey(konyvelendoSor.MethodOfPayment)
                 && konyvelendoSor.GrossTotal != 0
-                && importParameter.MethodOfPayments[konyvelendoSor.MethodOfPayment] == Resources.GlobalStrings.CASH_PAYMENT_CODE)
+                && importParameter.GetPaymentCode(konyvelendoSor.MethodOfPayment) == Resources.GlobalStrings.CASH_PAYMENT_CODE)
             {
                 importParameter.CashOnHandJournalNumber += 1;
 

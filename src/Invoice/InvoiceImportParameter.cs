@@ -34,6 +34,15 @@ namespace Converter.Invoice
 
         public Dictionary<string, string> MethodOfPayments { get; set; }
 
+        /// <summary>
+        /// The accounting program's payment code mapped to a payment method of the file; a method
+        /// that is not in MethodOfPayments, such as a missing one, counts as transfer ("2").
+        /// </summary>
+        public string GetPaymentCode(string methodOfPayment)
+        {
+            return MethodOfPayments.TryGetValue(methodOfPayment, out string paymentCode) ? paymentCode : GlobalStrings.TRANSFER_PAYMENT_CODE;
+        }
+
         public DataTable Customers { get; set; }
 
         public string CompanyNumber { get; set; }

@@ -32,9 +32,9 @@ namespace Converter.Invoice.Import
             string methodOfPayment = Resources.GlobalStrings.TRANSFER_PAYMENT_CODE; //Alapból utalásban történt a fizetés.
             bool isCashInvoice = false;
 
-            if (this.importParameter.IsImportToCashJournal && importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment))
+            if (this.importParameter.IsImportToCashJournal)
             {
-                methodOfPayment = importParameter.MethodOfPayments[importRow.MethodOfPayment];
+                methodOfPayment = importParameter.GetPaymentCode(importRow.MethodOfPayment);
             }
 
             // Only the mapped code "4" marks a cash invoice. It drives the extra rounding line,
@@ -141,7 +141,7 @@ namespace Converter.Invoice.Import
             // This lookup has no guard on IsImportToCashJournal. A payment method that is not in the
             // map counts as transfer ("2"), as in FELKISZ. A mapped value outside the cases leaves
             // the revenue account as an empty string.
-            switch (importParameter.MethodOfPayments.ContainsKey(importRow.MethodOfPayment) ? importParameter.MethodOfPayments[importRow.MethodOfPayment] : Resources.GlobalStrings.TRANSFER_PAYMENT_CODE)
+            switch (importParameter.GetPaymentCode(importRow.MethodOfPayment))
             {
                 case Resources.GlobalStrings.BILLS_FOR_COLLECTION_PAYMENT_CODE:
                     revenueLedgerAccount = importParameter.AccountingConstants.BillsForCollectionRevenueLedgerAccount;
